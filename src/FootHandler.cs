@@ -1,0 +1,62 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class FootHandler : MonoBehaviour
+{
+	public Transform main;
+
+	public FootHandler()
+	{
+	}
+
+	public void Update()
+	{
+	}
+
+	/// <summary>
+	/// This snaps the CharacterScript owner onto a Ground object the first time contact is seen
+	/// while it is airborne.
+	/// </summary>
+	public void OnTriggerStay( Collider other )
+	{
+		if ( !other.gameObject.CompareTag( "Ground" ) )
+		{
+			return;
+		}
+		// A grounded character is left alone, so the snap happens once per landing.
+		if ( RuntimeServices.ToBool( RuntimeServices.GetProperty( main.GetComponent( typeof( CharacterScript ) ), "isOnGround" ) ) )
+		{
+			return;
+		}
+		if ( RuntimeServices.EqualityOperator( RuntimeServices.GetProperty( main.GetComponent( typeof( CharacterScript ) ), "isOnGround" ), false ) )
+		{
+			RuntimeServices.SetProperty( main.GetComponent( typeof( CharacterScript ) ), "isOnGround", true );
+			// Standing height is ground y plus its local scale y plus 0.2. For example, ground at
+			// 1 with scale 0.5 gives 1.7.
+			RuntimeServices.SetProperty( main.GetComponent( typeof( CharacterScript ) ), "yDefault", other.gameObject.transform.position.y + other.gameObject.transform.localScale.y + 0.2f );
+			float num = other.gameObject.transform.position.y + other.gameObject.transform.localScale.y + 0.2f;
+			object o2 = main.GetComponent( typeof( CharacterScript ) );
+			object o3 = RuntimeServices.GetProperty( o2, "transform" );
+			object o = RuntimeServices.GetProperty( o3, "position" );
+			RuntimeServices.SetProperty( o, "y", num );
+			// position is a value type fetched through dynamic properties. The edited copy has to
+			// be written back through transform, or the move is lost.
+			UnityRuntimeServices.PropagateValueTypeChanges( new UnityRuntimeServices.ValueTypeChange[]
+			{
+				new UnityRuntimeServices.MemberValueTypeChange( o3, "position", o ),
+				new UnityRuntimeServices.MemberValueTypeChange( o2, "transform", o3 )
+			} );
+		}
+	}
+
+	public void OnTriggerExit( Collider other )
+	{
+	}
+
+	public void Main()
+	{
+	}
+}

@@ -1,0 +1,46 @@
+    using UnityEngine;
+    [System.Serializable]
+    public class TurretBarrel : MonoBehaviour
+    {
+        public Transform beginning;
+        public Transform end;
+        public float rotation_ = 0;
+        public float rotationMax = 90;
+        public bool rotating = false;
+        public bool modeSwitch = false;
+        public void Update()
+        {
+        }
+        public void FixedUpdate()
+        {
+            // Only a positive tilt decays back toward 0, at 5 per step, so 30 takes 6 steps.
+            if (rotation_ > 0)
+            {
+                if (!rotating)
+                {
+                    rotation_ -= 5;
+                }
+                else
+                {
+                    // A hit sets rotating, which skips one decay step before the tilt starts
+                    // returning.
+                    rotating = false;
+                }
+            }
+        }
+        public void OnTriggerEnter(Collider other)
+        {
+            if (other.gameObject.CompareTag("PlayerFire"))
+            {
+                rotating = true;
+                // The limit is checked before adding, so from 0 with max 90 the tilt stops at 90.
+                if (rotation_ < rotationMax)
+                {
+                    rotation_ += 30;
+                   
+                }
+                // Clears modeSwitch on every shot.
+                modeSwitch = false;
+            }
+        }
+    }
