@@ -686,29 +686,29 @@ public class StartScript : MonoBehaviour
             {
                 player1 = (Transform)Instantiate(characterPrefab);
                 
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).leftArray = timeRecord.leftArray;
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).rightArray = timeRecord.rightArray;
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).jumpArray = timeRecord.jumpArray; 
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).upArray = timeRecord.upArray;
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).downArray = timeRecord.downArray;
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).shotArray = timeRecord.shotArray; 
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).currentActionNum = timeRecord.currentActionNum; 
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).maximumAction = timeRecord.maximumAction;
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).leftArray = (UnityScript.Lang.Array)timeRecord.leftArray;
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).rightArray = (UnityScript.Lang.Array)timeRecord.rightArray;
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).jumpArray = (UnityScript.Lang.Array)timeRecord.jumpArray; 
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).upArray = (UnityScript.Lang.Array)timeRecord.upArray;
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).downArray = (UnityScript.Lang.Array)timeRecord.downArray;
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).shotArray = (UnityScript.Lang.Array)timeRecord.shotArray; 
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).currentActionNum = (int)timeRecord.currentActionNum; 
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).maximumAction = (int)timeRecord.maximumAction;
                 (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).clone = true;
                 (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).record = false;
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).recordPos = timeRecord.recordPos;
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).recordPos = (Vector3)timeRecord.recordPos;
                 (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).timeTraveled = true;
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).actualSpeedArray = timeRecord.actualSpeedArray; 
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).currentJump = timeRecord.currentJump;
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).rightLast = timeRecord.rightLast;
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).leftLast = timeRecord.leftLast;
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).jumping = timeRecord.jumping;
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).falling = timeRecord.falling;
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).upPressArray = timeRecord.upPressArray;
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).cameraObject = timeRecord.cameraObject;
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).bulletArray = timeRecord.bulletArray; 
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).bulletTimeArray = timeRecord.bulletTimeArray; 
-                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).deltaTimeArray = timeRecord.deltaTimeArray; 
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).actualSpeedArray = (UnityScript.Lang.Array)timeRecord.actualSpeedArray; 
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).currentJump = (float)timeRecord.currentJump;
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).rightLast = (bool)timeRecord.rightLast;
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).leftLast = (bool)timeRecord.leftLast;
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).jumping = (bool)timeRecord.jumping;
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).falling = (bool)timeRecord.falling;
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).upPressArray = (UnityScript.Lang.Array)timeRecord.upPressArray;
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).cameraObject = (Transform)timeRecord.cameraObject;
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).bulletArray = (UnityScript.Lang.Array)timeRecord.bulletArray; 
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).bulletTimeArray = (UnityScript.Lang.Array)timeRecord.bulletTimeArray; 
+                (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).deltaTimeArray = (UnityScript.Lang.Array)timeRecord.deltaTimeArray; 
 
                 selfScript.addToPlayerArray(player1);
             }
