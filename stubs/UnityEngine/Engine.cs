@@ -100,6 +100,9 @@ namespace UnityEngine
 			touching.Clear();
 		}
 
+		internal static Object[] InScene(Type type) =>
+			objects.Where(o => o.inScene).SelectMany(o => o.components).Where(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray();
+
 		/// <summary>The scripts in the scene, in the order they were made: those already started, or
 		/// those still to start.</summary>
 		static List<MonoBehaviour> Live(bool started) =>
@@ -126,8 +129,7 @@ namespace UnityEngine
 		/// side is destroyed or loses its collider: then only the side still there hears of it.</summary>
 		static void Triggers()
 		{
-			List<Collider> colliders = objects.Where(o => o.inScene)
-				.SelectMany(o => o.components.OfType<Collider>().Where(c => !c.destroyed)).ToList();
+			List<Collider> colliders = InScene(typeof(Collider)).Cast<Collider>().ToList();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 			{

@@ -28,6 +28,9 @@ namespace UnityEngine
 			return copy;
 		}
 
+		/// <summary>The components of this type in the scene; the tests count live objects with it.</summary>
+		public static Object[] FindObjectsOfType(Type type) => Engine.InScene(type);
+
 		/// <summary>Removes obj at the end of the frame; from then on it equals null.</summary>
 		public static void Destroy(Object obj)
 		{
