@@ -884,17 +884,21 @@ public class CharacterScript : MonoBehaviour
 								}
 							}
 						}
-						// These pushes are not guarded by record, so the arrays also grow while
-						// not recording.
-						upArray.Push(true);
-						downArray.Push(false);
+						if (record)
+						{
+							upArray.Push(true);
+							downArray.Push(false);
+						}
 					}
 					else
 					{
 						if (Input.GetButton("Down") && !clone && (jumping || falling))
 						{
-							downArray.Push(true);
-							upArray.Push(false);
+							if (record)
+							{
+								downArray.Push(true);
+								upArray.Push(false);
+							}
 						}
 						else
 						{
@@ -970,8 +974,11 @@ public class CharacterScript : MonoBehaviour
 									}
 								}
 							}
-							downArray.Push(false);
-							upArray.Push(false);
+							if (record)
+							{
+								downArray.Push(false);
+								upArray.Push(false);
+							}
 						}
 					}
 					shotCount = (int)((float)shotCount - Time.deltaTime);

@@ -860,12 +860,10 @@ public class StartScript : MonoBehaviour
                 positionNumber = 9;
             }
 
-            // playerSpotted is declared once for the whole guard loop, not per guard, so a
-            // sighting by one guard also holds for the guards checked after it.
-            bool playerSpotted = false;
-                        
             foreach(Transform guardObj in allGuards)
             {
+              // Whether this guard has seen the player or a clone in this pass.
+              bool playerSpotted = false;
               if(guardObj != null)
               {
                 distance1 = UnityEngine.Vector3.Distance(position, guardObj.gameObject.transform.position);

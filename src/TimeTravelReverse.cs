@@ -50,8 +50,8 @@ public class TimeTravelReverse : MonoBehaviour
             }
             else
             {
-                // Right destroys at 1, so it shows indices 15 down to 9.
-                if (rightRun < 2)
+                // Right destroys once all 8 frames are shown, indices 15 down to 8.
+                if (rightRun < 1)
                 {
                     GameObject.Destroy(this.gameObject);
                 }

@@ -372,4 +372,62 @@ public class RuleTests
 		Play.Frames(5);
 		Assert.Equal(-110, barrel.rotation_);
 	}
+	[Fact]
+	public void AGuardOutOfItsCloneBandIsResetEvenWhenAnEarlierGuardSeesThePlayer()
+	{
+		Play.Begin();
+		StartScript start = Play.Start;
+		Play.Frames(1, "Record");
+		Play.Frames(200);
+		Play.Frames(1, "Record");
+		Play.Frames(105);
+		GuardScript first = Play.Guard(0), second = Play.Guard(1);
+		first.facingLeft = false;
+		second.facingLeft = false;
+		second.transform.position = first.transform.position + new Vector3(6, 0, 0);
+		((Component)start.playerArray[0]).transform.position = second.transform.position + new Vector3(1, -1, 0);
+		second.distance_from_player = 1;
+
+		start.positionFix(first.transform.position + new Vector3(2, 0, 0));
+
+		Assert.Equal(2, first.distance_from_player, 4);
+		Assert.Equal(-1, second.distance_from_player);
+	}
+
+	[Fact]
+	public void ACloneShootsTheWayThePlayerDidWhileRecording()
+	{
+		CharacterScript player = Play.Begin();
+		Play.Frames(10, "Up", "Shoot");
+		Play.Frames(1);
+		Play.Frames(1, "Record");
+		Play.Frames(10, "Shoot");
+		Play.Frames(1, "Record");
+		CharacterScript clone = Play.Player;
+		int before = clone.bulletArray.length;
+		Play.Frames(12);
+		Transform[] shots = Enumerable.Range(before, clone.bulletArray.length - before).Select(i => (Transform)clone.bulletArray[i]).ToArray();
+		Assert.NotEmpty(shots);
+		Assert.All(shots, shot => Assert.Equal(new Vector3(-1, 0, 0), shot.GetComponent<PlayerFire>().direction_));
+	}
+
+	[Fact]
+	public void TheRewindEffectShowsAllEightFramesFacingRight()
+	{
+		Play.Begin();
+		Play.Frames(1, "Record");
+		Play.Frames(20);
+		Play.Frames(1, "Record");
+		TimeTravelReverse effect = Play.All<TimeTravelReverse>().Single();
+		var shown = new List<Material>();
+		for (Play.Frames(1); effect != null; Play.Frames(1))
+		{
+			Material frame = effect.visualObject.renderer.material;
+			if (shown.LastOrDefault() != frame)
+			{
+				shown.Add(frame);
+			}
+		}
+		Assert.Equal(effect.animationMaterials.Skip(8).Reverse(), shown.Skip(1));
+	}
 }
