@@ -372,6 +372,7 @@ public class RuleTests
 		Play.Frames(5);
 		Assert.Equal(-110, barrel.rotation_);
 	}
+
 	[Fact]
 	public void AGuardOutOfItsCloneBandIsResetEvenWhenAnEarlierGuardSeesThePlayer()
 	{

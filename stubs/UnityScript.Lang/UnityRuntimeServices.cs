@@ -39,9 +39,9 @@ namespace UnityScript.Lang
 
 		public abstract class ValueTypeChange
 		{
-			public readonly object Target;
+			protected readonly object Target;
 
-			public readonly object Value;
+			protected readonly object Value;
 
 			protected ValueTypeChange(object target, object value)
 			{
@@ -56,7 +56,7 @@ namespace UnityScript.Lang
 
 		public class MemberValueTypeChange : ValueTypeChange
 		{
-			public readonly string Member;
+			readonly string Member;
 
 			public MemberValueTypeChange(object target, string member, object value) : base(target, value)
 			{
