@@ -105,6 +105,7 @@ public static class Level
 		character.timeTransformL = timeEffect;
 		character.timeTransformR = timeEffect;
 		character.visualObject = Shown("character sprite", 0, 0, 0, body.transform);
+		character.visualObject.gameObject.tag = "Player";
 		Box("foot", 0, -1, 0, 0.3f, 0.4f, 1, "Player", body.transform).AddComponent<FootHandlerSphere>().main = body.transform;
 		Box("left side", -0.3f, 0, 0, 0.3f, 1.2f, 1, "Player", body.transform).AddComponent<LeftBodyHandler>().main = body.transform;
 		Box("right side", 0.3f, 0, 0, 0.3f, 1.2f, 1, "Player", body.transform).AddComponent<RightBodyHandler>().main = body.transform;
@@ -141,6 +142,7 @@ public static class Level
 		guard.voiceOvers = Clips(name + " voice", 3, 1);
 		guard.firingSounds = Clip(name + " firing", 0.3f);
 		guard.thought = Shown(name + " thought", 0, 1, 0, body.transform);
+		guard.thought.gameObject.tag = "Guard";
 		GameObject bullet = Box(name + " shot", 0, 0, Walk, 0.3f, 0.1f, 1, "TBullet");
 		bullet.AddComponent<GBulletScript>().sparks = Prefab(Shown("guard sparks", 0, 0, Walk));
 		guard.bullet = Prefab(bullet.transform);
