@@ -1,9 +1,6 @@
 using UnityEngine;
 using Xunit;
 
-// The engine stand-in is one static scene, so the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 /// <summary>The handlers that reach their owner through late-bound calls.</summary>
 public class HandlerTests
 {

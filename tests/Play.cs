@@ -2,6 +2,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
+// The engine stand-in is one static scene, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>Plays the example's level 0 as the example host does: frames with held input.</summary>
 static class Play
 {
