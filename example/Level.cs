@@ -91,7 +91,8 @@ public static class Level
 	}
 
 	/// <summary>The character, tagged "Player" with its children and turned (90, 180, 0), so that it walks
-	/// along plus or minus right, which is world -x, and falls along minus forward, world -y.</summary>
+	/// along plus or minus right, which is world -x, and falls along minus forward, world -y. Its children's
+	/// (and a guard's) local positions are in that turned frame: local (-x, -z, -y) is world (x, y, z).</summary>
 	static Transform Character(Transform shot)
 	{
 		GameObject body = Thing("character", 0, 0, Walk, 1, 1, 1, "Player");
@@ -106,10 +107,10 @@ public static class Level
 		character.timeTransformR = timeEffect;
 		character.visualObject = Shown("character sprite", 0, 0, 0, body.transform);
 		character.visualObject.gameObject.tag = "Player";
-		Box("foot", 0, -1, 0, 0.3f, 0.4f, 1, "Player", body.transform).AddComponent<FootHandlerSphere>().main = body.transform;
-		Box("left side", -0.3f, 0, 0, 0.3f, 1.2f, 1, "Player", body.transform).AddComponent<LeftBodyHandler>().main = body.transform;
-		Box("right side", 0.3f, 0, 0, 0.3f, 1.2f, 1, "Player", body.transform).AddComponent<RightBodyHandler>().main = body.transform;
-		Box("head", 0, 0.3f, 0, 0.3f, 0.2f, 1, "Player", body.transform).AddComponent<HeadCollider>().main = body.transform;
+		Box("foot", 0, 0, 1, 0.3f, 0.4f, 1, "Player", body.transform).AddComponent<FootHandlerSphere>().main = body.transform;
+		Box("left side", 0.3f, 0, 0, 0.3f, 1.2f, 1, "Player", body.transform).AddComponent<LeftBodyHandler>().main = body.transform;
+		Box("right side", -0.3f, 0, 0, 0.3f, 1.2f, 1, "Player", body.transform).AddComponent<RightBodyHandler>().main = body.transform;
+		Box("head", 0, 0, -0.3f, 0.3f, 0.2f, 1, "Player", body.transform).AddComponent<HeadCollider>().main = body.transform;
 		return Prefab(body.transform);
 	}
 
@@ -141,36 +142,39 @@ public static class Level
 		guard.animationMaterials = Materials(name + " look", 14);
 		guard.voiceOvers = Clips(name + " voice", 3, 1);
 		guard.firingSounds = Clip(name + " firing", 0.3f);
-		guard.thought = Shown(name + " thought", 0, 1, 0, body.transform);
+		guard.thought = Shown(name + " thought", 0, 0, -1, body.transform);
 		guard.thought.gameObject.tag = "Guard";
 		GameObject bullet = Box(name + " shot", 0, 0, Walk, 0.3f, 0.1f, 1, "TBullet");
 		bullet.AddComponent<GBulletScript>().sparks = Prefab(Shown("guard sparks", 0, 0, Walk));
 		guard.bullet = Prefab(bullet.transform);
-		Box("guard foot", 0, -1.1f, 0, 0.3f, 0.2f, 4, "Guard", body.transform).AddComponent<GuardFootHandlerSphere>().main = body.transform;
-		Box("guard left side", -0.3f, -0.2f, 0, 0.3f, 1.8f, 0.8f, "Guard", body.transform).AddComponent<GuardLeftBodyHandler>().main = body.transform;
-		Box("guard right side", 0.3f, -0.2f, 0, 0.3f, 1.8f, 0.8f, "Guard", body.transform).AddComponent<GuardRightBodyHandler>().main = body.transform;
+		Box("guard foot", 0, 0, 1.1f, 0.3f, 0.2f, 4, "Guard", body.transform).AddComponent<GuardFootHandlerSphere>().main = body.transform;
+		Box("guard left side", 0.3f, 0, 0.2f, 0.3f, 1.8f, 0.8f, "Guard", body.transform).AddComponent<GuardLeftBodyHandler>().main = body.transform;
+		Box("guard right side", -0.3f, 0, 0.2f, 0.3f, 1.8f, 0.8f, "Guard", body.transform).AddComponent<GuardRightBodyHandler>().main = body.transform;
 		Box(name + " ledge", x, floor + 0.4f, Walk + 1.5f, 4, 0.5f, 1, "Ground");
 		Box(name + " left end", x - 2.2f, floor + 1.8f, Walk, 0.2f, 1, 1, "GWall");
 		Box(name + " right end", x + 2.2f, floor + 1.8f, Walk, 0.2f, 1, 1, "GWall");
 		return body.transform;
 	}
 
-	/// <summary>A turret whose barrel fires to the left along y; its shots end on a "Top" block at x 9.</summary>
+	/// <summary>A turret turned (0, 180, 0), so that its barrel, along its local x from the beginning at its
+	/// centre, fires to the left and a tilt up by z turns it upward; its parts hang under it and turn with
+	/// it. Its level shots end on a "Top" block at x 9.</summary>
 	static Transform Turret(float x, float y)
 	{
 		GameObject turret = Thing("turret", x + 0.5f, y, Walk);
+		turret.transform.eulerAngles = new Vector3(0, 180, 0);
 		turret.AddComponent<AudioSource>();
 		turret.AddComponent<TurretStart>();
 		TurretMain main = turret.AddComponent<TurretMain>();
 		main.fire = Clips("turret fire", 3, 0.3f);
 		main.muffledFire = Clip("muffled fire", 0.3f);
 		main.doorOpenFire = Clip("door open fire", 0.3f);
-		TurretBarrel barrel = Box("barrel", x, y, Walk, 1, 0.3f, 1, "Turret").AddComponent<TurretBarrel>();
-		barrel.beginning = Thing("barrel beginning", 0.5f, 0, 0, 1, 1, 1, "Untagged", barrel.transform).transform;
-		barrel.end = Thing("barrel end", -0.5f, 0, 0, 1, 1, 1, "Untagged", barrel.transform).transform;
+		TurretBarrel barrel = Box("barrel", 0.5f, 0, 0, 1, 0.3f, 1, "Turret", turret.transform).AddComponent<TurretBarrel>();
+		barrel.beginning = Thing("barrel beginning", 0, 0, 0, 1, 1, 1, "Untagged", turret.transform).transform;
+		barrel.end = Thing("barrel end", 1, 0, 0, 1, 1, 1, "Untagged", turret.transform).transform;
 		main.barrel = barrel.transform;
-		Box("turret top", x + 0.5f, y + 0.4f, Walk, 1, 0.4f, 1, "Turret").AddComponent<TopBarrel>().barrel = barrel.transform;
-		Box("turret bottom", x + 0.5f, y - 0.4f, Walk, 1, 0.4f, 1, "Turret").AddComponent<BottomBarrel>().barrel = barrel.transform;
+		Box("turret top", 0, 0.4f, 0, 1, 0.4f, 1, "Turret", turret.transform).AddComponent<TopBarrel>().barrel = barrel.transform;
+		Box("turret bottom", 0, -0.4f, 0, 1, 0.4f, 1, "Turret", turret.transform).AddComponent<BottomBarrel>().barrel = barrel.transform;
 		GameObject bullet = Box("turret shot", 0, 0, Walk, 0.3f, 0.2f, 1, "TBullet");
 		bullet.AddComponent<AudioSource>();
 		bullet.AddComponent<Rigidbody>();

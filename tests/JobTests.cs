@@ -261,13 +261,28 @@ public class JobTests
 		Play.Frames(2);
 		Assert.Equal(30, barrel.rotation_);
 		Assert.Equal(turret.RecordRotations.z + 30, turret.transform.eulerAngles.z);
-		Play.Frames(5);
+		Assert.True(TiltedShot(turret) > 0);
+		Play.Frames(4);
 		Assert.Equal(5, barrel.rotation_);
 		Play.Frames(1);
 		Assert.Equal(0, barrel.rotation_);
 		Fire(new Vector3(17.5f, 3.4f, Play.Walk), new Vector3(0, -1, 0));
 		Play.Frames(10);
 		Assert.Equal(-30, barrel.rotation_);
+		Assert.Equal(-30, TiltedShot(turret), 3);
+	}
+
+	/// <summary>Lets the turret fire at once and checks that the shot flies along the barrel, left and
+	/// turned up by the turret's tilt; gives that tilt in degrees.</summary>
+	static float TiltedShot(TurretMain turret)
+	{
+		turret.counter = turret.maxCount;
+		Play.Frames(1);
+		BulletScript shot = Play.All<BulletScript>().OrderByDescending(s => s.transform.position.x).First();
+		float tilt = (turret.transform.eulerAngles.z - turret.RecordRotations.z + 540) % 360 - 180;
+		Vector3 direction = shot.direction_;
+		Play.Near(new Vector3(-(float)System.Math.Cos(tilt * System.Math.PI / 180), (float)System.Math.Sin(tilt * System.Math.PI / 180), 0), direction);
+		return tilt;
 	}
 
 	[Fact]

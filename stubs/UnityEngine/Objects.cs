@@ -144,7 +144,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>Position, rotation and scale. A child's world position is its parent's plus its
-	/// localPosition, and its scale is multiplied by its parents'; rotation does not pass to children.</summary>
+	/// localPosition turned by its parent's rotation, and its scale is multiplied by its parents'. A
+	/// child's eulerAngles stay its own, and colliders stay boxes of lossyScale, unturned.</summary>
 	public class Transform : Component
 	{
 		internal readonly List<Transform> children = new List<Transform>();
@@ -175,8 +176,8 @@ namespace UnityEngine
 
 		public Vector3 position
 		{
-			get => parentTransform == null ? localPosition : parentTransform.position + localPosition;
-			set => localPosition = parentTransform == null ? value : value - parentTransform.position;
+			get => parentTransform == null ? localPosition : parentTransform.position + parentTransform.rotation.Turn(localPosition);
+			set => localPosition = parentTransform == null ? value : parentTransform.rotation.Unturn(value - parentTransform.position);
 		}
 
 		/// <summary>Read back between 0 and 360, as Unity gives them.</summary>

@@ -47,6 +47,15 @@ namespace UnityEngine
 			double y2 = y1 * Math.Cos(rx) - z1 * Math.Sin(rx), z2 = y1 * Math.Sin(rx) + z1 * Math.Cos(rx);
 			return new Vector3((float)(x1 * Math.Cos(ry) + z2 * Math.Sin(ry)), (float)y2, (float)(-x1 * Math.Sin(ry) + z2 * Math.Cos(ry)));
 		}
+
+		/// <summary>Undoes Turn: back about y, then x, then z.</summary>
+		internal Vector3 Unturn(Vector3 v)
+		{
+			double rx = euler.x * Math.PI / 180, ry = euler.y * Math.PI / 180, rz = euler.z * Math.PI / 180;
+			double x1 = v.x * Math.Cos(ry) - v.z * Math.Sin(ry), z1 = v.x * Math.Sin(ry) + v.z * Math.Cos(ry);
+			double y2 = v.y * Math.Cos(rx) + z1 * Math.Sin(rx), z2 = -v.y * Math.Sin(rx) + z1 * Math.Cos(rx);
+			return new Vector3((float)(x1 * Math.Cos(rz) + y2 * Math.Sin(rz)), (float)(-x1 * Math.Sin(rz) + y2 * Math.Cos(rz)), (float)z2);
+		}
 	}
 
 	public struct Color
