@@ -280,8 +280,7 @@ public class JobTests
 		Play.Frames(1);
 		BulletScript shot = Play.All<BulletScript>().OrderByDescending(s => s.transform.position.x).First();
 		float tilt = (turret.transform.eulerAngles.z - turret.RecordRotations.z + 540) % 360 - 180;
-		Vector3 direction = shot.direction_;
-		Play.Near(new Vector3(-(float)System.Math.Cos(tilt * System.Math.PI / 180), (float)System.Math.Sin(tilt * System.Math.PI / 180), 0), direction);
+		Play.Near(new Vector3(-(float)System.Math.Cos(tilt * System.Math.PI / 180), (float)System.Math.Sin(tilt * System.Math.PI / 180), 0), shot.direction_);
 		return tilt;
 	}
 
