@@ -16,24 +16,26 @@ public class CameraShake : MonoBehaviour
 	{
 		if (shake == true) {
 			Vector3 position = this.transform.position;
-			// Int Range excludes the max, so each axis gains 0 to mag-1 units: mag 10 gives 0..9,
-			// and mag 0 or 1 never moves. Offsets are never negative and add up every frame, so
-			// the camera drifts until EndLoop restores it.
-			position.x = transform.position.x + UnityEngine.Random.Range (0, mag);
+			// Int Range excludes the max, so each axis is set 1-mag to mag-1 units off the backup:
+			// mag 10 gives -9..9, and mag 0 or 1 never moves.
+			position.x = ((Vector3) backup).x + UnityEngine.Random.Range (0, mag) - UnityEngine.Random.Range (0, mag);
 			transform.position = position;
 			position = transform.position;
-			position.z = transform.position.z + UnityEngine.Random.Range (0, mag);
+			position.z = ((Vector3) backup).z + UnityEngine.Random.Range (0, mag) - UnityEngine.Random.Range (0, mag);
 			transform.position = position;
 			position = transform.position;
-			position.y = transform.position.y + UnityEngine.Random.Range (0, mag);
+			position.y = ((Vector3) backup).y + UnityEngine.Random.Range (0, mag) - UnityEngine.Random.Range (0, mag);
 			transform.position = position;
 		}
 	}
 	// strength ex: 10
     // timeInSeconds ex: 2.3
     public void j (float strength, float timeInSeconds) {
-        // A second call during a shake stores the already shaken position.
-        backup = this.transform.position;
+        // A second call during a shake keeps the first backup and replaces the first's end.
+        if (shake == false) {
+            backup = this.transform.position;
+        }
+        StopAllCoroutines();
         shake = true;
         // Truncates the fraction (2.7 becomes 2) and throws OverflowException beyond the int
         // range.
@@ -49,7 +51,10 @@ public class CameraShake : MonoBehaviour
 
 	// Quick test shake using the defined values in the script itself
 	public void DefinedCameraShake () {
-		backup = this.transform.position;
+		if (shake == false) {
+			backup = this.transform.position;
+		}
+		StopAllCoroutines();
 		shake = true;
 		mag = definedStrength;
 		StartCoroutine(EndLoop(definedTimeInSeconds));

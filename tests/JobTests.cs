@@ -555,16 +555,20 @@ public class JobTests
 		StartScript start = Play.Title();
 		Play.Frames(1);
 		Vector3 before = start.transform.position;
+		var offsets = new List<float>();
 		start.GetComponent<CameraShake>().j(10, 1);
-		Vector3 last = before;
-		for (int i = 0; i < 49; i++)
+		for (int i = 0; i < 74; i++)
 		{
+			if (i == 25)
+			{
+				start.GetComponent<CameraShake>().j(10, 1);
+			}
 			Play.Frames(1);
-			Vector3 step = start.transform.position - last;
-			Assert.True(new[] { step.x, step.y, step.z }.All(d => d >= 0 && d <= 9));
-			last = start.transform.position;
+			Vector3 offset = start.transform.position - before;
+			offsets.AddRange(new[] { offset.x, offset.y, offset.z });
 		}
-		Assert.True(last.x > before.x);
+		Assert.True(offsets.All(d => d >= -9 && d <= 9));
+		Assert.True(offsets.Min() < 0 && offsets.Skip(150).Any(d => d != 0));
 		Play.Frames(2);
 		Play.Near(before, start.transform.position);
 	}

@@ -201,6 +201,8 @@ namespace UnityEngine
 			}
 		}
 
+		internal static void StopCoroutines(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
+
 		/// <summary>Runs a coroutine to its next yield: WaitForSeconds resumes it once Time.time has
 		/// moved on by its seconds, anything else in the next frame.</summary>
 		static bool Advance(Routine routine)
@@ -281,7 +283,7 @@ namespace UnityEngine
 			if (component is MonoBehaviour behaviour)
 			{
 				behaviours.Remove(behaviour);
-				routines.RemoveAll(r => r.owner == behaviour);
+				StopCoroutines(behaviour);
 			}
 		}
 

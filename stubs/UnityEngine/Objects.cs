@@ -139,6 +139,8 @@ namespace UnityEngine
 		/// <summary>Runs routine to its first yield; Engine resumes it after each frame's Update.</summary>
 		public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
+		public void StopAllCoroutines() => Engine.StopCoroutines(this);
+
 		/// <summary>Unity's log line; written to standard error, apart from the host's output.</summary>
 		public static void print(object message) => Console.Error.WriteLine(message);
 	}
