@@ -1050,14 +1050,16 @@ public class StartScript : MonoBehaviour
         }
 
         /// <summary>
-        /// Destroys every listed character and empties the list. Unlike the other clearing methods,
-        /// entries are not checked for null before use.
+        /// Destroys every listed character that is still there and empties the list.
         /// </summary>
         public void reset()
         {
             foreach(System.Object playerObject in playerArray)
             {
+              if((playerObject as UnityEngine.Object)!=null)
+              {
                 UnityEngine.Object.Destroy(((Component)playerObject).gameObject);
+              }
             }
             playerArray.clear();
 
@@ -1490,6 +1492,7 @@ public class StartScript : MonoBehaviour
             guard3Array.clear();
 
             door1Array.clear();
+            bossArray.clear();
         }
 
         /// <summary>

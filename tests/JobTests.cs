@@ -437,10 +437,20 @@ public class JobTests
 		Assert.Equal(10, guard.HP);
 		Assert.InRange(start.currentTime, sectionStart, sectionStart + 0.3f);
 
+		Play.Frames(1, "Record");
 		next.transform.position = new Vector3(-5, -16, Play.Walk);
 		Play.Frames(1);
 		Assert.True(next == null);
 		Play.Near(new Vector3(5.45904f, Play.Upper, Play.Walk), Play.Player.transform.position);
+
+		BossScript boss = start.bossTransform.GetComponent<BossScript>();
+		Play.Frames(5);
+		boss.countDownNum = 7;
+		Play.Frames(1, "Record");
+		Play.Frames(5);
+		boss.countDownNum = 3;
+		Play.Frames(1, "Record");
+		Assert.Equal(7, boss.countDownNum);
 	}
 
 	[Fact]
