@@ -4,7 +4,7 @@ using Boo.Lang.Runtime;
  
 /// <summary>
 /// A shot that hits this part sets the linked TurretBarrel rotating and adds 30 to its rotation
-/// while it is under rotationMax.
+/// while it is under rotationMax, up to rotationMax at most.
 /// </summary>
 [Serializable]
 public class BottomBarrel : MonoBehaviour
@@ -20,10 +20,10 @@ public class BottomBarrel : MonoBehaviour
 		{
 			object turretBarrel = barrel.gameObject.GetComponent(typeof(TurretBarrel));
 			RuntimeServices.SetProperty(turretBarrel, "rotating", true);
-			// The check comes before the add, so the last step can go up to 30 past rotationMax.
+			// The add stops at rotationMax.
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", RuntimeServices.GetProperty(turretBarrel, "rotation_"), RuntimeServices.GetProperty(turretBarrel, "rotationMax"))))
 			{
-				RuntimeServices.SetProperty(turretBarrel, "rotation_", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.GetProperty(turretBarrel, "rotation_"), 30));
+				RuntimeServices.SetProperty(turretBarrel, "rotation_", Mathf.Min((float)RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.GetProperty(turretBarrel, "rotation_"), 30), (float)RuntimeServices.GetProperty(turretBarrel, "rotationMax")));
 			}
 		}
 	}

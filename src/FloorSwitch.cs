@@ -52,14 +52,14 @@ public class FloorSwitch : MonoBehaviour
 			closed = false;
 			// While the player stands on the plate, doorOpen is set again each stay event, which
 			// skips the lowering for that tick. Once it stops being set, the door sinks 0.1 per
-			// tick.
+			// tick, down to 0.
 			if ( doorOpen )
 			{
 				doorOpen = false;
 			}
 			else
 			{
-				doorLift -= 0.1f;
+				doorLift = Mathf.Max( doorLift - 0.1f, 0 );
 			}
 		}
 		else if ( closed == false && opened == false )

@@ -124,7 +124,7 @@ public class PlayerFire : MonoBehaviour
 					soundPlayed = true;
 					Destroy(rigidbody);
 					Destroy(collider);
-					renderer.enabled = false;
+					visualObject.gameObject.renderer.enabled = false;
 				}
 			}
 			// Sparks are spawned for every qualifying hit, including tags that play no sound.

@@ -7,8 +7,7 @@ public class TopBarrel : MonoBehaviour
     {
     }
     /// <summary>
-    /// A shot on the top tilts the barrel 30 degrees negative. The limit is checked before
-    /// subtracting, so from 0 it stops at -rotationMax.
+    /// A shot on the top tilts the barrel 30 degrees negative, down to -rotationMax at most.
     /// </summary>
     public void OnTriggerEnter(Collider other)
     {
@@ -17,7 +16,7 @@ public class TopBarrel : MonoBehaviour
             ((TurretBarrel)barrel.gameObject.GetComponent(typeof(TurretBarrel))).rotating = true;
             if (((TurretBarrel)barrel.gameObject.GetComponent(typeof(TurretBarrel))).rotation_ > (((TurretBarrel)barrel.gameObject.GetComponent(typeof(TurretBarrel))).rotationMax * -1))
             {
-                ((TurretBarrel)barrel.gameObject.GetComponent(typeof(TurretBarrel))).rotation_ -= 30;
+                ((TurretBarrel)barrel.gameObject.GetComponent(typeof(TurretBarrel))).rotation_ = Mathf.Max(((TurretBarrel)barrel.gameObject.GetComponent(typeof(TurretBarrel))).rotation_ - 30, ((TurretBarrel)barrel.gameObject.GetComponent(typeof(TurretBarrel))).rotationMax * -1);
             }
         }
     }

@@ -33,10 +33,10 @@
             if (other.gameObject.CompareTag("PlayerFire"))
             {
                 rotating = true;
-                // The limit is checked before adding, so from 0 with max 90 the tilt stops at 90.
+                // Adds 30 while under the limit, up to rotationMax at most.
                 if (rotation_ < rotationMax)
                 {
-                    rotation_ += 30;
+                    rotation_ = Mathf.Min(rotation_ + 30, rotationMax);
                    
                 }
                 // Clears modeSwitch on every shot.

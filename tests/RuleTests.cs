@@ -363,14 +363,17 @@ public class RuleTests
 		barrel.rotation_ = 70;
 		bottom.OnTriggerEnter(hit);
 		bottom.OnTriggerEnter(hit);
-		Assert.Equal(100, barrel.rotation_);
+		Assert.Equal(90, barrel.rotation_);
+		barrel.rotation_ = 85;
+		barrel.OnTriggerEnter(hit);
+		Assert.Equal(90, barrel.rotation_);
 		for (int i = 0; i < 8; i++)
 		{
 			top.OnTriggerEnter(hit);
 		}
-		Assert.Equal(-110, barrel.rotation_);
+		Assert.Equal(-90, barrel.rotation_);
 		Play.Frames(5);
-		Assert.Equal(-110, barrel.rotation_);
+		Assert.Equal(-90, barrel.rotation_);
 	}
 
 	[Fact]

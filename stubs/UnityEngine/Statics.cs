@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine's static services (Unity is not rebuilt here): game time, the held
-// buttons and keys, the screen, level loading and quitting, and random numbers. Members marked
-// "Host" are not Unity's: they let the example host and the tests drive the stand-in.
+// buttons and keys, the screen, level loading and quitting, float min and max, and random
+// numbers. Members marked "Host" are not Unity's: they let the example host and the tests drive
+// the stand-in.
 using System;
 using System.Collections.Generic;
 
@@ -71,6 +72,13 @@ namespace UnityEngine
 		public static void LoadLevel(int index) => Engine.LoadLevel(() => levels[index]());
 
 		public static void Quit() => quitRequested = true;
+	}
+
+	public static class Mathf
+	{
+		public static float Min(float a, float b) => a < b ? a : b;
+
+		public static float Max(float a, float b) => a > b ? a : b;
 	}
 
 	public static class Random
