@@ -34,7 +34,6 @@ public class AutoType : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		AutoType x=this;
 		if (done)
 		{
 			Color color = renderer.material.color;
@@ -46,7 +45,7 @@ public class AutoType : MonoBehaviour
 		if (!(end))
 		{
 			end = true;
-			x.Start_();
+			Start_();
 		}
 	}
 

@@ -68,12 +68,9 @@ public class ElevatorScript : MonoBehaviour
 			raise -= raiseSpeed;
 		}
 		// Only y is rewritten from the recorded start, so x and z are left to other movers.
-		float num = PositionRecord.y + raise;
 		Vector3 position = transform.position;
-		float num2;
-		position.y = ( num2 = num );
-		Vector3 position2;
-		transform.position = ( position2 = position );
+		position.y = PositionRecord.y + raise;
+		transform.position = position;
 	}
 
 	public void Main()

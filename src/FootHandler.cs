@@ -37,17 +37,16 @@ public class FootHandler : MonoBehaviour
 			// Standing height is ground y plus its local scale y plus 0.2. For example, ground at
 			// 1 with scale 0.5 gives 1.7.
 			RuntimeServices.SetProperty( main.GetComponent( typeof( CharacterScript ) ), "yDefault", other.gameObject.transform.position.y + other.gameObject.transform.localScale.y + 0.2f );
-			float num = other.gameObject.transform.position.y + other.gameObject.transform.localScale.y + 0.2f;
-			object o2 = main.GetComponent( typeof( CharacterScript ) );
-			object o3 = RuntimeServices.GetProperty( o2, "transform" );
-			object o = RuntimeServices.GetProperty( o3, "position" );
-			RuntimeServices.SetProperty( o, "y", num );
+			object character = main.GetComponent( typeof( CharacterScript ) );
+			object characterTransform = RuntimeServices.GetProperty( character, "transform" );
+			object position = RuntimeServices.GetProperty( characterTransform, "position" );
+			RuntimeServices.SetProperty( position, "y", other.gameObject.transform.position.y + other.gameObject.transform.localScale.y + 0.2f );
 			// position is a value type fetched through dynamic properties. The edited copy has to
 			// be written back through transform, or the move is lost.
 			UnityRuntimeServices.PropagateValueTypeChanges( new UnityRuntimeServices.ValueTypeChange[]
 			{
-				new UnityRuntimeServices.MemberValueTypeChange( o3, "position", o ),
-				new UnityRuntimeServices.MemberValueTypeChange( o2, "transform", o3 )
+				new UnityRuntimeServices.MemberValueTypeChange( characterTransform, "position", position ),
+				new UnityRuntimeServices.MemberValueTypeChange( character, "transform", characterTransform )
 			} );
 		}
 	}

@@ -24,32 +24,31 @@ public class FootHandlerSphere : MonoBehaviour
 	{
 		if ( other.gameObject.CompareTag( "Ground" ) )
 		{
-			float num = other.gameObject.transform.lossyScale.y;
+			float height = other.gameObject.transform.lossyScale.y;
 			// Thin ground, under 0.5 tall, gets 0.3 added so the snap height still clears it.
-			if ( num < 0.5f )
+			if ( height < 0.5f )
 			{
-				num += 0.3f;
+				height += 0.3f;
 			}
 			// While already grounded, the character is lifted only if the new surface is higher
 			// than the current yDefault. This lets it step up onto taller ground but never pulls
 			// it down.
-			if ( RuntimeServices.ToBool( RuntimeServices.GetProperty( main.GetComponent( typeof( CharacterScript ) ), "isOnGround" ) ) && RuntimeServices.ToBool( RuntimeServices.InvokeBinaryOperator( "op_LessThan", RuntimeServices.GetProperty( main.GetComponent( typeof( CharacterScript ) ), "yDefault" ), other.gameObject.transform.localPosition.y + num + 0.6f ) ) )
+			if ( RuntimeServices.ToBool( RuntimeServices.GetProperty( main.GetComponent( typeof( CharacterScript ) ), "isOnGround" ) ) && RuntimeServices.ToBool( RuntimeServices.InvokeBinaryOperator( "op_LessThan", RuntimeServices.GetProperty( main.GetComponent( typeof( CharacterScript ) ), "yDefault" ), other.gameObject.transform.localPosition.y + height + 0.6f ) ) )
 			{
 				other2 = other;
 				RuntimeServices.SetProperty( main.GetComponent( typeof( CharacterScript ) ), "isOnGround", true );
 				// This uses localPosition, unlike FootHandler, so the result matches world height
 				// only when the ground has no offset parent. For example, y 2 with scale 1 gives
 				// 3.6.
-				RuntimeServices.SetProperty( main.GetComponent( typeof( CharacterScript ) ), "yDefault", other.gameObject.transform.localPosition.y + num + 0.6f );
-				float num2 = other.gameObject.transform.localPosition.y + num + 0.6f;
-				object o2 = main.GetComponent( typeof( CharacterScript ) );
-				object o3 = RuntimeServices.GetProperty( o2, "transform" );
-				object o = RuntimeServices.GetProperty( o3, "position" );
-				RuntimeServices.SetProperty( o, "y", num2 );
+				RuntimeServices.SetProperty( main.GetComponent( typeof( CharacterScript ) ), "yDefault", other.gameObject.transform.localPosition.y + height + 0.6f );
+				object character = main.GetComponent( typeof( CharacterScript ) );
+				object characterTransform = RuntimeServices.GetProperty( character, "transform" );
+				object position = RuntimeServices.GetProperty( characterTransform, "position" );
+				RuntimeServices.SetProperty( position, "y", other.gameObject.transform.localPosition.y + height + 0.6f );
 				UnityRuntimeServices.PropagateValueTypeChanges( new UnityRuntimeServices.ValueTypeChange[]
 				{
-					new UnityRuntimeServices.MemberValueTypeChange( o3, "position", o ),
-					new UnityRuntimeServices.MemberValueTypeChange( o2, "transform", o3 )
+					new UnityRuntimeServices.MemberValueTypeChange( characterTransform, "position", position ),
+					new UnityRuntimeServices.MemberValueTypeChange( character, "transform", characterTransform )
 				} );
 			}
 			// Runs after the step-up check. Here a fresh landing snaps to this ground regardless
@@ -58,16 +57,15 @@ public class FootHandlerSphere : MonoBehaviour
 			{
 				other2 = other;
 				RuntimeServices.SetProperty( main.GetComponent( typeof( CharacterScript ) ), "isOnGround", true );
-				RuntimeServices.SetProperty( main.GetComponent( typeof( CharacterScript ) ), "yDefault", other.gameObject.transform.localPosition.y + num + 0.6f );
-				float num3 = other.gameObject.transform.localPosition.y + num + 0.6f;
-				object o4 = main.GetComponent( typeof( CharacterScript ) );
-				object o5 = RuntimeServices.GetProperty( o4, "transform" );
-				object o6 = RuntimeServices.GetProperty( o5, "position" );
-				RuntimeServices.SetProperty( o6, "y", num3 );
+				RuntimeServices.SetProperty( main.GetComponent( typeof( CharacterScript ) ), "yDefault", other.gameObject.transform.localPosition.y + height + 0.6f );
+				object character = main.GetComponent( typeof( CharacterScript ) );
+				object characterTransform = RuntimeServices.GetProperty( character, "transform" );
+				object position = RuntimeServices.GetProperty( characterTransform, "position" );
+				RuntimeServices.SetProperty( position, "y", other.gameObject.transform.localPosition.y + height + 0.6f );
 				UnityRuntimeServices.PropagateValueTypeChanges( new UnityRuntimeServices.ValueTypeChange[]
 				{
-					new UnityRuntimeServices.MemberValueTypeChange( o5, "position", o6 ),
-					new UnityRuntimeServices.MemberValueTypeChange( o4, "transform", o5 )
+					new UnityRuntimeServices.MemberValueTypeChange( characterTransform, "position", position ),
+					new UnityRuntimeServices.MemberValueTypeChange( character, "transform", characterTransform )
 				} );
 			}
 		}

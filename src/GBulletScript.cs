@@ -25,41 +25,27 @@ public class GBulletScript : MonoBehaviour
 		// horizontally.
 		if ( direction_.x > 0 )
 		{
-			int num = -90;
-			{
-				Vector3 eulerAngles = transform.eulerAngles;
-				float num2;
-				eulerAngles.z = ( ( num2 = num ) );
-				Vector3 eulerAngles2;
-				transform.eulerAngles = ( eulerAngles2 = eulerAngles );
-			}
+			Vector3 eulerAngles = transform.eulerAngles;
+			eulerAngles.z = -90;
+			transform.eulerAngles = eulerAngles;
 		}
 		else if ( direction_.x < 0 )
 		{
-			int num3 = 90;
-			Vector3 eulerAngles3 = transform.eulerAngles;
-			float num4;
-			eulerAngles3.z = ( ( num4 = num3 ) );
-			Vector3 eulerAngles4;
-			transform.eulerAngles = ( eulerAngles4 = eulerAngles3 );
+			Vector3 eulerAngles = transform.eulerAngles;
+			eulerAngles.z = 90;
+			transform.eulerAngles = eulerAngles;
 		}
 		else if ( direction_.y > 0 )
 		{
-			int num5 = 0;
-			Vector3 eulerAngles5 = transform.eulerAngles;
-			float num6;
-			eulerAngles5.z = ( ( num6 = num5 ) );
-			Vector3 eulerAngles6;
-			transform.eulerAngles = ( eulerAngles6 = eulerAngles5 );
+			Vector3 eulerAngles = transform.eulerAngles;
+			eulerAngles.z = 0;
+			transform.eulerAngles = eulerAngles;
 		}
 		else if ( direction_.y < 0 )
 		{
-			int num7 = 180;
-			Vector3 eulerAngles7 = transform.eulerAngles;
-			float num8;
-			eulerAngles7.z = ( ( num8 = num7 ) );
-			Vector3 eulerAngles8;
-			transform.eulerAngles = ( eulerAngles8 = eulerAngles7 );
+			Vector3 eulerAngles = transform.eulerAngles;
+			eulerAngles.z = 180;
+			transform.eulerAngles = eulerAngles;
 		}
 		transform.position = new Vector3( transform.position.x + direction_.x * speed_, transform.position.y + direction_.y * speed_, transform.position.z + direction_.z * speed_ );
 		moveCounter = checked( moveCounter + 1 );

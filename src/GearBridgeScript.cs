@@ -38,12 +38,9 @@ public class GearBridgeScript : MonoBehaviour
 	{
 		// The bridge slides left by draw from its start x. Position is set before draw changes, so
 		// movement lags by one tick.
-		float num = PositionRecord.x - draw;
 		Vector3 position = transform.position;
-		float num2;
-		position.x = ( num2 = num );
-		Vector3 position2;
-		transform.position = ( position2 = position );
+		position.x = PositionRecord.x - draw;
+		transform.position = position;
 		// elevator true retracts the bridge toward 0, and false extends it up to drawMax,
 		// overshooting by up to one step.
 		if ( elevator )

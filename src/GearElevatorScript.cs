@@ -38,12 +38,9 @@ public class GearElevatorScript : MonoBehaviour
 	{
 		// The lift rests raiseMax above its start and drops by lower, up to lowerMax, when
 		// elevator is false.
-		float num = PositionRecord.y + raiseMax - lower;
 		Vector3 position = transform.position;
-		float num2;
-		position.y = ( num2 = num );
-		Vector3 position2;
-		transform.position = ( position2 = position );
+		position.y = PositionRecord.y + raiseMax - lower;
+		transform.position = position;
 		if ( elevator )
 		{
 			if ( lower > 0 )

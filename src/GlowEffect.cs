@@ -16,12 +16,9 @@ public class GlowEffect : MonoBehaviour
 
 	public void Start()
 	{
-		float num = max;
 		Color color = renderer.material.color;
-		float num2;
-		color.a = ( num2 = num );
-		Color color2;
-		renderer.material.color = ( color2 = color );
+		color.a = max;
+		renderer.material.color = color;
 	}
 
 	/// <summary>
@@ -34,12 +31,9 @@ public class GlowEffect : MonoBehaviour
 		{
 			if ( renderer.material.color.a > 0 )
 			{
-				float num = renderer.material.color.a - 0.005f;
 				Color color = renderer.material.color;
-				float num2;
-				color.a = ( num2 = num );
-				Color color2;
-				renderer.material.color = ( color2 = color );
+				color.a = renderer.material.color.a - 0.005f;
+				renderer.material.color = color;
 			}
 			else
 			{
@@ -48,12 +42,9 @@ public class GlowEffect : MonoBehaviour
 		}
 		else if ( renderer.material.color.a < max )
 		{
-			float num3 = renderer.material.color.a + 0.005f;
-			Color color3 = renderer.material.color;
-			float num4;
-			color3.a = ( num4 = num3 );
-			Color color4;
-			renderer.material.color = ( color4 = color3 );
+			Color color = renderer.material.color;
+			color.a = renderer.material.color.a + 0.005f;
+			renderer.material.color = color;
 		}
 		else
 		{

@@ -12,11 +12,11 @@ public class RightBodyHandler : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		if (((GameObject)other.gameObject).CompareTag("Wall") || ((GameObject)other.gameObject).CompareTag("Ground"))
+		if (other.gameObject.CompareTag("Wall") || other.gameObject.CompareTag("Ground"))
 		{
 			((CharacterScript)main.GetComponent(typeof(CharacterScript))).rightWall = true;
 		}
-		if (((GameObject)other.gameObject).CompareTag("TBullet"))
+		if (other.gameObject.CompareTag("TBullet"))
 		{
 			((CharacterScript)main.GetComponent(typeof(CharacterScript))).die = true;
 		}
@@ -24,11 +24,11 @@ public class RightBodyHandler : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((GameObject)other.gameObject).CompareTag("Wall") || ((GameObject)other.gameObject).CompareTag("Ground"))
+		if (other.gameObject.CompareTag("Wall") || other.gameObject.CompareTag("Ground"))
 		{
 			((CharacterScript)main.GetComponent(typeof(CharacterScript))).rightWall = true;
 		}
-		if (((GameObject)other.gameObject).CompareTag("TBullet"))
+		if (other.gameObject.CompareTag("TBullet"))
 		{
 			((CharacterScript)main.GetComponent(typeof(CharacterScript))).die = true;
 		}
@@ -36,13 +36,13 @@ public class RightBodyHandler : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider other)
 	{
-		if (((GameObject)other.gameObject).CompareTag("Wall") || ((GameObject)other.gameObject).CompareTag("Ground"))
+		if (other.gameObject.CompareTag("Wall") || other.gameObject.CompareTag("Ground"))
 		{
 			((CharacterScript)main.GetComponent(typeof(CharacterScript))).rightWall = false;
 		}
 		// Leaving a TBullet also kills, so a bullet that passes through within one physics step
 		// still counts.
-		if (((GameObject)other.gameObject).CompareTag("TBullet"))
+		if (other.gameObject.CompareTag("TBullet"))
 		{
 			((CharacterScript)main.GetComponent(typeof(CharacterScript))).die = true;
 		}
