@@ -131,10 +131,10 @@ public class StartScript : MonoBehaviour
         // float: 1920f/1080f and 16f/9f both give 1.7777778. A size that does not reduce exactly
         // to one of these ratios, such as 1366 by 768, takes the last branch: orthographic size
         // 5.3 in an 800 by 600 window.
-        float GetWidth = Screen.currentResolution.width;
-        float GetHeight = Screen.currentResolution.height;
+        float width = Screen.currentResolution.width;
+        float height = Screen.currentResolution.height;
 
-        float screenRatio = GetWidth/GetHeight;
+        float screenRatio = width/height;
 
         float ratio1;
         float ratio2;
@@ -142,48 +142,40 @@ public class StartScript : MonoBehaviour
         float ratio4;
         float ratio5;
 
-        float ratioNum1=16;
-        float ratioNum2=9; 
-        float ratioNum3=10;
-        float ratioNum4=3; 
-        float ratioNum5=4; 
-        float ratioNum6=5;
-        float ratioNum7=2;
+        ratio1 = 16f/9f;
+        ratio2 = 4f/3f;
+        ratio3 = 16f/10f;
+        ratio4 = 3f/2f;
+        ratio5 = 5f/4f;
 
-        ratio1 = ratioNum1/ratioNum2;
-        ratio2 = ratioNum5/ratioNum4;
-        ratio3 = ratioNum1/ratioNum3;
-        ratio4 = ratioNum4/ratioNum7;
-        ratio5 = ratioNum6/ratioNum5;
-
-        print(GetWidth);
-        print(GetHeight);
+        print(width);
+        print(height);
         print(screenRatio);
         print(ratio5);
 
         if(screenRatio == ratio1){ //1280 by 720 || 1600 by 900 || 1920  by 1080
             camera.orthographicSize = 4;  
-            Screen.SetResolution((int)GetWidth,(int)GetHeight, true, 60);
+            Screen.SetResolution((int)width,(int)height, true, 60);
 
         }
 
         else if(screenRatio == ratio2){ //1400 by 1050 || 1600 by 1200 || 1024 by 768
             camera.orthographicSize = 5.3f;
-            Screen.SetResolution((int)GetWidth,(int)GetHeight, true, 60);
+            Screen.SetResolution((int)width,(int)height, true, 60);
         }
 
         else if(screenRatio == ratio3){ // 1280 by 800  /// 1440 by 900
             camera.orthographicSize = 4.4f;
-            Screen.SetResolution((int)GetWidth, (int)GetHeight, true, 60);
+            Screen.SetResolution((int)width, (int)height, true, 60);
         }
         else if(screenRatio == ratio4){ //720 by 480 ||1440 by 960
             camera.orthographicSize = 4.7f;
-            Screen.SetResolution((int)GetWidth, (int)GetHeight, true,60);
+            Screen.SetResolution((int)width, (int)height, true,60);
         }
 
         else if(screenRatio == ratio5){ //1024 by 819 || 800 by 640
             camera.orthographicSize = 5.65f;
-            Screen.SetResolution((int)GetWidth, (int)GetHeight, true, 60);
+            Screen.SetResolution((int)width, (int)height, true, 60);
         }
     
         else{
@@ -239,8 +231,7 @@ public class StartScript : MonoBehaviour
         (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).cameraObject = Myself;
         currentDistanceFromPlayer = 0;
         timeSphere1 = (Transform)Instantiate(timeSphere);
-        Renderer whatever = ((Transform)timeSphere1).renderer;
-        whatever.enabled = false;
+        ((Transform)timeSphere1).renderer.enabled = false;
 
 
 
@@ -250,81 +241,79 @@ public class StartScript : MonoBehaviour
         // returns the guards to these values after every death. Layout is indices 0 to 20 for the
         // GuardScript fields in the order pushed, then 21 for the world position; unlike
         // guardNArray there is no enemySpoted or confusion entry.
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).status));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).HP));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).isOnGround));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).rightWall));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).leftWall));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).gotShot));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).distance_from_player));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).pyMovement));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).nyMovement));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).section));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).rightRun));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).shoot));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).leftRun));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).ActualSpeed));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).Act));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).facingLeft));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).playerPos));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).frameSpeed));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).currentTime));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).frameChangeCount));
-        guard1ResetArray.push((((allGuards[0] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).currentJump));
-        guard1ResetArray.push((allGuards[0] as Transform).gameObject.transform.position);
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).status));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).HP));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).isOnGround));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).rightWall));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).leftWall));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).gotShot));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).distance_from_player));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).pyMovement));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).nyMovement));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).section));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).rightRun));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).shoot));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).leftRun));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).ActualSpeed));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).Act));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).facingLeft));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).playerPos));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).frameSpeed));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).currentTime));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).frameChangeCount));
+        guard1ResetArray.push(((allGuards[0].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).currentJump));
+        guard1ResetArray.push(allGuards[0].gameObject.transform.position);
 
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).status));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).HP));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).isOnGround));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).rightWall));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).leftWall));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).gotShot));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).distance_from_player));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).pyMovement));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).nyMovement));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).section));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).rightRun));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).shoot));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).leftRun));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).ActualSpeed));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).Act));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).facingLeft));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).playerPos));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).frameSpeed));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).currentTime));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).frameChangeCount));
-        guard2ResetArray.push((((allGuards[1] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).currentJump));
-        guard2ResetArray.push((allGuards[1] as Transform).gameObject.transform.position);
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).status));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).HP));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).isOnGround));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).rightWall));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).leftWall));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).gotShot));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).distance_from_player));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).pyMovement));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).nyMovement));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).section));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).rightRun));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).shoot));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).leftRun));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).ActualSpeed));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).Act));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).facingLeft));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).playerPos));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).frameSpeed));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).currentTime));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).frameChangeCount));
+        guard2ResetArray.push(((allGuards[1].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).currentJump));
+        guard2ResetArray.push(allGuards[1].gameObject.transform.position);
 
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).status));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).HP));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).isOnGround));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).rightWall));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).leftWall));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).gotShot));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).distance_from_player));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).pyMovement));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).nyMovement));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).section));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).rightRun));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).shoot));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).leftRun));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).ActualSpeed));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).Act));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).facingLeft));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).playerPos));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).frameSpeed));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).currentTime));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).frameChangeCount));
-        guard3ResetArray.push((((allGuards[2] as Transform).gameObject.GetComponent (typeof(GuardScript)) as GuardScript).currentJump));
-        guard3ResetArray.push((allGuards[2] as Transform).gameObject.transform.position);
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).status));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).HP));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).isOnGround));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).rightWall));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).leftWall));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).gotShot));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).distance_from_player));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).pyMovement));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).nyMovement));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).section));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).rightRun));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).shoot));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).leftRun));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).ActualSpeed));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).Act));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).facingLeft));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).playerPos));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).frameSpeed));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).currentTime));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).frameChangeCount));
+        guard3ResetArray.push(((allGuards[2].gameObject.GetComponent (typeof(GuardScript)) as GuardScript).currentJump));
+        guard3ResetArray.push(allGuards[2].gameObject.transform.position);
 
         (turretSoundControl.gameObject.GetComponent (typeof(TurretMain)) as TurretMain).volumeControl = 0;
     }
     public void FixedUpdate()
     {
-        var selfScript = this;
-
         // audio.timeSamples below 10 means the current clip has reached its start again or
         // stopped, so the next track is chosen. menuStarted gates this until the title flicker has
         // started the first music, and playMusic sets it false while running and back to true at
@@ -333,7 +322,7 @@ public class StartScript : MonoBehaviour
         {
           if(menuStarted == true)
           {
-            selfScript.playMusic();
+            playMusic();
           }
         }
 
@@ -406,8 +395,6 @@ public class StartScript : MonoBehaviour
     /// </summary>
     public void Update()
     {
-        var selfScript = this;
-
         if(realStart == true)
         {
          if(!gameBeat)
@@ -431,7 +418,7 @@ public class StartScript : MonoBehaviour
             if((createCharacterbool == true) && (Time.time>characterCreationTime+2))
             {
                 warpIn = true;
-                selfScript.createCharacter(tempPos,tempRot);
+                createCharacter(tempPos,tempRot);
                 createCharacterbool = false;
             }
 
@@ -456,7 +443,7 @@ public class StartScript : MonoBehaviour
                     if(realStart == false && T3 == true)
                     {
                         realStart = true;
-                        selfScript.realStartFunction();
+                        realStartFunction();
                         transitionTransform2.gameObject.renderer.enabled = false;
                         timeCounter = Time.time;
                     }
@@ -668,8 +655,6 @@ public class StartScript : MonoBehaviour
         /// </summary>
         public void timeTravel()
         {
-            var selfScript = this;
-
             timeTraveling = true;
 
             foreach(System.Object playerObject in playerArray)
@@ -710,7 +695,7 @@ public class StartScript : MonoBehaviour
                 (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).bulletTimeArray = (UnityScript.Lang.Array)timeRecord.bulletTimeArray; 
                 (((Transform)player1).gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).deltaTimeArray = (UnityScript.Lang.Array)timeRecord.deltaTimeArray; 
 
-                selfScript.addToPlayerArray(player1);
+                addToPlayerArray(player1);
             }
         }
         
@@ -718,8 +703,8 @@ public class StartScript : MonoBehaviour
         {
             Vector3 position = (Vector3)pos;
 
-            float distance1;
-            float distance2;
+            float distance;
+            float verticalDistance;
 
             // Section table: each branch covers an open x-interval, so a position exactly on a
             // boundary (for example x = 4.372225) matches no branch and the camera, positionNumber
@@ -866,8 +851,8 @@ public class StartScript : MonoBehaviour
               bool playerSpotted = false;
               if(guardObj != null)
               {
-                distance1 = UnityEngine.Vector3.Distance(position, guardObj.gameObject.transform.position);
-                distance2 = UnityEngine.Vector3.Distance(new UnityEngine.Vector3(0, position.y, 0),
+                distance = UnityEngine.Vector3.Distance(position, guardObj.gameObject.transform.position);
+                verticalDistance = UnityEngine.Vector3.Distance(new UnityEngine.Vector3(0, position.y, 0),
                                                          new UnityEngine.Vector3(0, guardObj.gameObject.transform.position.y, 0));
 
                 // Sight test for the live player: the vertical gap must be under 0.6 units, so
@@ -876,14 +861,14 @@ public class StartScript : MonoBehaviour
                 // on the other side, or if the guard has been shot. Example: a guard at x = 10
                 // facing left, player at x = 8 on the same floor, frontDistance 3: distance 2 < 3
                 // and the player is to the left, so the guard is given the player's position.
-                if(distance2 <(0.60f) && createCharacterbool == false)
+                if(verticalDistance <(0.60f) && createCharacterbool == false)
                 {
-                    if((distance1 < (guardObj.gameObject.GetComponent(typeof(GuardScript)) as GuardScript).frontDistance &&
+                    if((distance < (guardObj.gameObject.GetComponent(typeof(GuardScript)) as GuardScript).frontDistance &&
                         ((position.x < (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).transform.position.x &&
                         (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).facingLeft == true) ||
                         (position.x > (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).transform.position.x &&
                         (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).facingLeft == false))) ||
-                        (distance1 < (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).backDistance && 
+                        (distance < (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).backDistance && 
                         ((position.x < (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).transform.position.x &&
                         (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).facingLeft == false) ||
                         (position.x > (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).transform.position.x &&
@@ -891,7 +876,7 @@ public class StartScript : MonoBehaviour
                         (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).gotShot == true)
                     {
                         (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).playerPos = position;
-                        (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).distance_from_player = distance1;
+                        (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).distance_from_player = distance;
                         playerSpotted = true;
                     }
                 }
@@ -911,22 +896,22 @@ public class StartScript : MonoBehaviour
                     {
                       if((playerObject as UnityEngine.Object)!=null)
                       {
-                        distance1 = UnityEngine.Vector3.Distance(((Component)playerObject).gameObject.transform.position, 
+                        distance = UnityEngine.Vector3.Distance(((Component)playerObject).gameObject.transform.position, 
                                                                  guardObj.gameObject.transform.position);
 
-                        distance2 = UnityEngine.Vector3.Distance(new UnityEngine.Vector3(0, 
+                        verticalDistance = UnityEngine.Vector3.Distance(new UnityEngine.Vector3(0, 
                                                                  ((Component)playerObject).gameObject.transform.position.y,0),
                                                                  new UnityEngine.Vector3(0, 
                                                                  guardObj.gameObject.transform.position.y,0));
 
-                        if(distance2 <(0.60f))
+                        if(verticalDistance <(0.60f))
                         {
-                            if((distance1 < (guardObj.gameObject.GetComponent(typeof(GuardScript)) as GuardScript).frontDistance &&
+                            if((distance < (guardObj.gameObject.GetComponent(typeof(GuardScript)) as GuardScript).frontDistance &&
                                 ((((Component)playerObject).gameObject.transform.position.x < (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).transform.position.x &&
                                 (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).facingLeft == true) ||
                                 (((Component)playerObject).gameObject.transform.position.x > (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).transform.position.x &&
                                 (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).facingLeft == false))) ||
-                                (distance1 < (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).backDistance && 
+                                (distance < (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).backDistance && 
                                 ((((Component)playerObject).gameObject.transform.position.x < (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).transform.position.x &&
                                 (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).facingLeft == false) ||
                                 (((Component)playerObject).gameObject.transform.position.x > (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).transform.position.x &&
@@ -934,7 +919,7 @@ public class StartScript : MonoBehaviour
                                 (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).gotShot == true)
                             {
                                 (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).playerPos = ((Component)playerObject).gameObject.transform.position;
-                                (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).distance_from_player = distance1;
+                                (guardObj.gameObject.GetComponent (typeof(GuardScript)) as GuardScript).distance_from_player = distance;
                                 playerSpotted = true;
                             }
                         }
@@ -1073,18 +1058,15 @@ public class StartScript : MonoBehaviour
         /// </summary>
         public void preCreateCharacter(System.Object pos,System.Object rot)
         {
-            var selfScript = this;
-
             // timeSave must already hold the clock value at the recorded moment; this method only
             // reads it.
             currentTime = timeSave;
 
-            Renderer whatever = ((Transform)timeSphere1).renderer;
-            whatever.enabled = false;
+            ((Transform)timeSphere1).renderer.enabled = false;
 
             // positionFix runs before createCharacterbool is set, so this one call still updates
             // guard sight; later calls during the warp delay skip sighting.
-            selfScript.positionFix(pos);
+            positionFix(pos);
             createCharacterbool = true;
 
             tempPos = (Vector3)pos;
@@ -1092,7 +1074,7 @@ public class StartScript : MonoBehaviour
 
             audio.PlayOneShot(whiteNoise);
 
-            selfScript.moveCamera(tempPos);
+            moveCamera(tempPos);
 
             characterCreationTime = Time.time;
 
@@ -1213,8 +1195,7 @@ public class StartScript : MonoBehaviour
             RuntimeServices.SetProperty((bossTransform.gameObject.GetComponent(typeof(BossScript)) as BossScript).bossCollision.gameObject.GetComponent(typeof(BossCollision)), "hit_", bossArray[1]);
             RuntimeServices.SetProperty(bossTransform.gameObject.GetComponent(typeof(BossScript)), "aborted", bossArray[2]);
             RuntimeServices.SetProperty(bossTransform.gameObject.GetComponent(typeof(BossScript)), "countDownStarted", bossArray[3]);
-            Renderer whatever2 = (bossTransform.gameObject.GetComponent(typeof(BossScript)) as BossScript).renderer;
-            whatever2.enabled = (bool)bossArray[4];
+            (bossTransform.gameObject.GetComponent(typeof(BossScript)) as BossScript).renderer.enabled = (bool)bossArray[4];
             RuntimeServices.SetProperty(bossTransform.gameObject.GetComponent(typeof(BossScript)), "timeCounter", bossArray[5]);
 
             // Every snapshot array is emptied after use, so recordEverything must run again before
@@ -1271,8 +1252,6 @@ public class StartScript : MonoBehaviour
         /// </summary>
         public void createCharacter2(System.Object pos,System.Object rot)
         {
-            var selfScript = this;
-
             Transform player;
 
             audio.PlayOneShot(whiteNoise);
@@ -1291,9 +1270,9 @@ public class StartScript : MonoBehaviour
 			player1 = player;
             // resetGuards runs before positionFix so the section's sighting pass works on reset
             // guards, not on the state from before death.
-            selfScript.resetGuards();
+            resetGuards();
 
-            selfScript.positionFix(pos);
+            positionFix(pos);
         }
 
         /// <summary>
@@ -1303,8 +1282,6 @@ public class StartScript : MonoBehaviour
         /// </summary>
         public void createCharacter3(System.Object pos)
         {
-
-            var selfScript = this;
 
             Transform player;
 
@@ -1319,9 +1296,9 @@ public class StartScript : MonoBehaviour
             (player.gameObject.GetComponent (typeof(CharacterScript)) as CharacterScript).isOnGround = false;
 
 			player1 = player;
-            selfScript.resetGuards();
+            resetGuards();
 
-            selfScript.positionFix(pos);
+            positionFix(pos);
         }
 
         /// <summary>
@@ -1331,10 +1308,7 @@ public class StartScript : MonoBehaviour
         /// </summary>
         public void killAllPlayers()
         {
-            var selfScript = this;
-
-            Renderer whatever = ((Transform)timeSphere1).renderer;
-            whatever.enabled = false;
+            ((Transform)timeSphere1).renderer.enabled = false;
 
             timeTraveling = true;
 
@@ -1360,7 +1334,7 @@ public class StartScript : MonoBehaviour
             }
             playerArray.clear();
 
-            selfScript.resetGuards();
+            resetGuards();
            
 
         }
@@ -1412,8 +1386,7 @@ public class StartScript : MonoBehaviour
             RuntimeServices.SetProperty(allGuards[0].gameObject.GetComponent(typeof(GuardScript)), "frameChangeCount", guard1ResetArray[19]);
             RuntimeServices.SetProperty(allGuards[0].gameObject.GetComponent(typeof(GuardScript)), "currentJump", guard1ResetArray[20]);   
             (allGuards[0].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).gameObject.transform.position = (Vector3)guard1ResetArray [21]; 
-            Renderer whatever = (allGuards[0].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).thought.gameObject.renderer;
-            whatever.enabled = false;
+            (allGuards[0].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).thought.gameObject.renderer.enabled = false;
             (allGuards[0].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).enemySpoted = false;
             (allGuards[0].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).confusion = false;
    
@@ -1440,8 +1413,7 @@ public class StartScript : MonoBehaviour
             RuntimeServices.SetProperty(allGuards[1].gameObject.GetComponent(typeof(GuardScript)), "frameChangeCount", guard2ResetArray[19]);
             RuntimeServices.SetProperty(allGuards[1].gameObject.GetComponent(typeof(GuardScript)), "currentJump", guard2ResetArray[20]);   
             (allGuards[1].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).gameObject.transform.position = (Vector3)guard2ResetArray [21]; 
-            Renderer whatever2 = (allGuards[1].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).thought.gameObject.renderer;
-            whatever2.enabled = false;
+            (allGuards[1].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).thought.gameObject.renderer.enabled = false;
             (allGuards[1].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).enemySpoted = false;
             (allGuards[1].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).confusion = false;
 
@@ -1468,8 +1440,7 @@ public class StartScript : MonoBehaviour
             RuntimeServices.SetProperty(allGuards[2].gameObject.GetComponent(typeof(GuardScript)), "currentJump", guard3ResetArray[20]);   
             (allGuards[2].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).gameObject.transform.position = (Vector3)guard3ResetArray [21]; 
 
-            Renderer whatever3 = (allGuards[2].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).thought.gameObject.renderer;
-            whatever3.enabled = false;
+            (allGuards[2].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).thought.gameObject.renderer.enabled = false;
             (allGuards[2].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).enemySpoted = false;
             (allGuards[2].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).confusion = false;
 
@@ -1501,8 +1472,7 @@ public class StartScript : MonoBehaviour
         /// </summary>
         public void killAllPlayersClone()
         {
-            Renderer whatever = ((Transform)timeSphere1).renderer;
-            whatever.enabled = false;
+            ((Transform)timeSphere1).renderer.enabled = false;
 
             timeTraveling = true;
 
@@ -1580,7 +1550,7 @@ public class StartScript : MonoBehaviour
             guard1Array.push((allGuards[0].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).currentTime);
             guard1Array.push((allGuards[0].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).frameChangeCount);
             guard1Array.push((allGuards[0].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).currentJump);   
-            guard1Array.push((allGuards[0] as Transform).gameObject.transform.position); 
+            guard1Array.push(allGuards[0].gameObject.transform.position); 
             guard1Array.push((allGuards[0].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).enemySpoted);
             guard1Array.push((allGuards[0].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).confusion);
 
@@ -1605,7 +1575,7 @@ public class StartScript : MonoBehaviour
             guard2Array.push((allGuards[1].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).currentTime);
             guard2Array.push((allGuards[1].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).frameChangeCount);
             guard2Array.push((allGuards[1].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).currentJump);   
-            guard2Array.push((allGuards[1] as Transform).gameObject.transform.position); 
+            guard2Array.push(allGuards[1].gameObject.transform.position); 
             guard2Array.push((allGuards[1].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).enemySpoted);
             guard2Array.push((allGuards[1].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).confusion);
 
@@ -1630,7 +1600,7 @@ public class StartScript : MonoBehaviour
             guard3Array.push((allGuards[2].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).currentTime);
             guard3Array.push((allGuards[2].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).frameChangeCount);
             guard3Array.push((allGuards[2].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).currentJump);   
-            guard3Array.push((allGuards[2] as Transform).gameObject.transform.position);
+            guard3Array.push(allGuards[2].gameObject.transform.position);
             guard3Array.push((allGuards[2].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).enemySpoted);
             guard3Array.push((allGuards[2].gameObject.GetComponent(typeof(GuardScript)) as GuardScript).confusion);
             
