@@ -146,16 +146,13 @@ public class CharacterScript : MonoBehaviour
 
 	public void Start()
 	{
-		float num = 8.684145f * -1f;
-		float num2 = 1.828406f;
-		float z = 8.798815f * -1f;
 		if (timeTraveled)
 		{
 			base.transform.position = recordPos;
 		}
 		else
 		{
-			base.transform.position = new Vector3(num, num2, z);
+			base.transform.position = new Vector3(8.684145f * -1f, 1.828406f, 8.798815f * -1f);
 		}
 		if (visualObject != null)
 		{
@@ -196,7 +193,7 @@ public class CharacterScript : MonoBehaviour
 					// A clone replays the speed recorded for this frame, not the speed FixedUpdate
 					// built up, so its path matches the original even if FixedUpdate ticks
 					// differently.
-					ActualSpeed = (float)RuntimeServices.UnboxSingle(actualSpeedArray[currentActionNum]);
+					ActualSpeed = RuntimeServices.UnboxSingle(actualSpeedArray[currentActionNum]);
 				}
 				// The "Left" branch moves along +transform.right, and the "Right" branch moves
 				// along -right. Left and right are always pushed as a pair so both arrays stay the
@@ -231,7 +228,7 @@ public class CharacterScript : MonoBehaviour
 					}
 					else
 					{
-						base.transform.position = base.transform.position + base.transform.right * ActualSpeed * (float)RuntimeServices.UnboxSingle(deltaTimeArray[currentActionNum]);
+						base.transform.position = base.transform.position + base.transform.right * ActualSpeed * RuntimeServices.UnboxSingle(deltaTimeArray[currentActionNum]);
 					}
 					if (record)
 					{
@@ -328,7 +325,7 @@ public class CharacterScript : MonoBehaviour
 					}
 					else
 					{
-						base.transform.position = base.transform.position - base.transform.right * ActualSpeed * (float)RuntimeServices.UnboxSingle(deltaTimeArray[currentActionNum]);
+						base.transform.position = base.transform.position - base.transform.right * ActualSpeed * RuntimeServices.UnboxSingle(deltaTimeArray[currentActionNum]);
 					}
 					if (record)
 					{
@@ -572,27 +569,25 @@ public class CharacterScript : MonoBehaviour
 							bulletArray.push(UnityEngine.Object.Instantiate(bullet));
 							// Up shots spawn 0.5 above centre; side shots spawn 0.4 below. All
 							// spawn 0.05 toward -z, which puts them in front of the sprite.
-							Vector3 vector = new Vector3(base.transform.position.x, base.transform.position.y + 0.5f, base.transform.position.z - 0.05f);
-							object obj = bulletArray[bulletArray.length - 1];
-							object property = RuntimeServices.GetProperty(obj, "gameObject");
-							object property2 = RuntimeServices.GetProperty(property, "transform");
-							RuntimeServices.SetProperty(property2, "position", vector);
+							object shot = bulletArray[bulletArray.length - 1];
+							object shotObject = RuntimeServices.GetProperty(shot, "gameObject");
+							object shotTransform = RuntimeServices.GetProperty(shotObject, "transform");
+							RuntimeServices.SetProperty(shotTransform, "position", new Vector3(base.transform.position.x, base.transform.position.y + 0.5f, base.transform.position.z - 0.05f));
 							// Position is a struct reached through late-bound properties, so the
 							// change must be written back up the chain to take effect.
 							UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 							{
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(property, "transform", property2),
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj, "gameObject", property)
+								new UnityRuntimeServices.MemberValueTypeChange(shotObject, "transform", shotTransform),
+								new UnityRuntimeServices.MemberValueTypeChange(shot, "gameObject", shotObject)
 							});
-							Vector3 vector2 = new Vector3(0f, 0f, 0f);
-							object obj2 = bulletArray[bulletArray.length - 1];
-							object property3 = RuntimeServices.GetProperty(obj2, "gameObject");
-							object property4 = RuntimeServices.GetProperty(property3, "transform");
-							RuntimeServices.SetProperty(property4, "eulerAngles", vector2);
+							shot = bulletArray[bulletArray.length - 1];
+							shotObject = RuntimeServices.GetProperty(shot, "gameObject");
+							shotTransform = RuntimeServices.GetProperty(shotObject, "transform");
+							RuntimeServices.SetProperty(shotTransform, "eulerAngles", new Vector3(0f, 0f, 0f));
 							UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 							{
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(property3, "transform", property4),
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj2, "gameObject", property3)
+								new UnityRuntimeServices.MemberValueTypeChange(shotObject, "transform", shotTransform),
+								new UnityRuntimeServices.MemberValueTypeChange(shot, "gameObject", shotObject)
 							});
 							RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(bulletArray[bulletArray.length - 1], "gameObject"), "GetComponent", new object[1]
 							{
@@ -603,11 +598,9 @@ public class CharacterScript : MonoBehaviour
 								typeof(PlayerFire)
 							}), "speed_", 0.3f);
 							audio.volume = 0.46f;
-							AudioSource audioSource = audio;
-							AudioClip[] array = gunshots;
 							// Random.Range with ints excludes the upper bound, so only gunshots 0
 							// to 2 are ever played; the array needs at least three clips.
-							audioSource.PlayOneShot(array[RuntimeServices.NormalizeArrayIndex(array, UnityEngine.Random.Range(0, 3))]);
+							audio.PlayOneShot(gunshots[RuntimeServices.NormalizeArrayIndex(gunshots, UnityEngine.Random.Range(0, 3))]);
 						}
 						else if ((Input.GetButton("Down") && !clone && (falling || jumping)) || (clone && (bool)downArray[currentActionNum] && (falling || jumping)))
 						{
@@ -615,37 +608,33 @@ public class CharacterScript : MonoBehaviour
 							bulletCreationArray.Push(1);
 							// Down shots are not added to bulletArray, so they are not paused,
 							// copied or destroyed by the record, travel or death logic below.
-							object obj3 = UnityEngine.Object.Instantiate(bullet);
-							Vector3 vector3 = new Vector3(base.transform.position.x, base.transform.position.y - 0.5f, base.transform.position.z - 0.05f);
-							object obj4 = RuntimeServices.GetProperty(obj3, "gameObject");
-							object property5 = RuntimeServices.GetProperty(obj4, "transform");
-							RuntimeServices.SetProperty(property5, "position", vector3);
+							object shot = UnityEngine.Object.Instantiate(bullet);
+							object shotObject = RuntimeServices.GetProperty(shot, "gameObject");
+							object shotTransform = RuntimeServices.GetProperty(shotObject, "transform");
+							RuntimeServices.SetProperty(shotTransform, "position", new Vector3(base.transform.position.x, base.transform.position.y - 0.5f, base.transform.position.z - 0.05f));
 							UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 							{
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj4, "transform", property5),
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj3, "gameObject", obj4)
+								new UnityRuntimeServices.MemberValueTypeChange(shotObject, "transform", shotTransform),
+								new UnityRuntimeServices.MemberValueTypeChange(shot, "gameObject", shotObject)
 							});
-							Vector3 vector4 = new Vector3(0f, 0f, 0f);
-							object obj5 = RuntimeServices.GetProperty(obj3, "gameObject");
-							object property6 = RuntimeServices.GetProperty(obj5, "transform");
-							RuntimeServices.SetProperty(property6, "eulerAngles", vector4);
+							shotObject = RuntimeServices.GetProperty(shot, "gameObject");
+							shotTransform = RuntimeServices.GetProperty(shotObject, "transform");
+							RuntimeServices.SetProperty(shotTransform, "eulerAngles", new Vector3(0f, 0f, 0f));
 							UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 							{
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj5, "transform", property6),
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj3, "gameObject", obj5)
+								new UnityRuntimeServices.MemberValueTypeChange(shotObject, "transform", shotTransform),
+								new UnityRuntimeServices.MemberValueTypeChange(shot, "gameObject", shotObject)
 							});
-							RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj3, "gameObject"), "GetComponent", new object[1]
+							RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(shot, "gameObject"), "GetComponent", new object[1]
 							{
 								typeof(PlayerFire)
 							}), "direction_", new Vector3(0f, -1f, 0f));
-							RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj3, "gameObject"), "GetComponent", new object[1]
+							RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(shot, "gameObject"), "GetComponent", new object[1]
 							{
 								typeof(PlayerFire)
 							}), "speed_", 0.3f);
 							audio.volume = 0.46f;
-							AudioSource audioSource2 = audio;
-							AudioClip[] array2 = gunshots;
-							audioSource2.PlayOneShot(array2[RuntimeServices.NormalizeArrayIndex(array2, UnityEngine.Random.Range(0, 3))]);
+							audio.PlayOneShot(gunshots[RuntimeServices.NormalizeArrayIndex(gunshots, UnityEngine.Random.Range(0, 3))]);
 							if (record)
 							{
 								downArray.Push(true);
@@ -688,25 +677,23 @@ public class CharacterScript : MonoBehaviour
 								}
 							}
 							bulletArray.push(UnityEngine.Object.Instantiate(bullet));
-							Vector3 vector5 = new Vector3(base.transform.position.x, base.transform.position.y - 0.4f, base.transform.position.z - 0.05f);
-							object obj6 = bulletArray[bulletArray.length - 1];
-							object property7 = RuntimeServices.GetProperty(obj6, "gameObject");
-							object property8 = RuntimeServices.GetProperty(property7, "transform");
-							RuntimeServices.SetProperty(property8, "position", vector5);
+							object shot = bulletArray[bulletArray.length - 1];
+							object shotObject = RuntimeServices.GetProperty(shot, "gameObject");
+							object shotTransform = RuntimeServices.GetProperty(shotObject, "transform");
+							RuntimeServices.SetProperty(shotTransform, "position", new Vector3(base.transform.position.x, base.transform.position.y - 0.4f, base.transform.position.z - 0.05f));
 							UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 							{
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(property7, "transform", property8),
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj6, "gameObject", property7)
+								new UnityRuntimeServices.MemberValueTypeChange(shotObject, "transform", shotTransform),
+								new UnityRuntimeServices.MemberValueTypeChange(shot, "gameObject", shotObject)
 							});
-							Vector3 vector6 = new Vector3(0f, 0f, 0f);
-							object obj7 = bulletArray[bulletArray.length - 1];
-							object property9 = RuntimeServices.GetProperty(obj7, "gameObject");
-							object property10 = RuntimeServices.GetProperty(property9, "transform");
-							RuntimeServices.SetProperty(property10, "eulerAngles", vector6);
+							shot = bulletArray[bulletArray.length - 1];
+							shotObject = RuntimeServices.GetProperty(shot, "gameObject");
+							shotTransform = RuntimeServices.GetProperty(shotObject, "transform");
+							RuntimeServices.SetProperty(shotTransform, "eulerAngles", new Vector3(0f, 0f, 0f));
 							UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 							{
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(property9, "transform", property10),
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj7, "gameObject", property9)
+								new UnityRuntimeServices.MemberValueTypeChange(shotObject, "transform", shotTransform),
+								new UnityRuntimeServices.MemberValueTypeChange(shot, "gameObject", shotObject)
 							});
 							RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(bulletArray[bulletArray.length - 1], "gameObject"), "GetComponent", new object[1]
 							{
@@ -718,9 +705,7 @@ public class CharacterScript : MonoBehaviour
 							}), "speed_", 0.3f);
 							bulletCreationArray.Push(2);
 							audio.volume = 0.46f;
-							AudioSource audioSource3 = audio;
-							AudioClip[] array3 = gunshots;
-							audioSource3.PlayOneShot(array3[RuntimeServices.NormalizeArrayIndex(array3, UnityEngine.Random.Range(0, 3))]);
+							audio.PlayOneShot(gunshots[RuntimeServices.NormalizeArrayIndex(gunshots, UnityEngine.Random.Range(0, 3))]);
 							if (record)
 							{
 								upArray.Push(false);
@@ -764,25 +749,23 @@ public class CharacterScript : MonoBehaviour
 							}
 							bulletCreationArray.Push(3);
 							bulletArray.push(UnityEngine.Object.Instantiate(bullet));
-							Vector3 vector7 = new Vector3(base.transform.position.x, base.transform.position.y - 0.4f, base.transform.position.z - 0.05f);
-							object obj8 = bulletArray[bulletArray.length - 1];
-							object property11 = RuntimeServices.GetProperty(obj8, "gameObject");
-							object property12 = RuntimeServices.GetProperty(property11, "transform");
-							RuntimeServices.SetProperty(property12, "position", vector7);
+							object shot = bulletArray[bulletArray.length - 1];
+							object shotObject = RuntimeServices.GetProperty(shot, "gameObject");
+							object shotTransform = RuntimeServices.GetProperty(shotObject, "transform");
+							RuntimeServices.SetProperty(shotTransform, "position", new Vector3(base.transform.position.x, base.transform.position.y - 0.4f, base.transform.position.z - 0.05f));
 							UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 							{
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(property11, "transform", property12),
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj8, "gameObject", property11)
+								new UnityRuntimeServices.MemberValueTypeChange(shotObject, "transform", shotTransform),
+								new UnityRuntimeServices.MemberValueTypeChange(shot, "gameObject", shotObject)
 							});
-							Vector3 vector8 = new Vector3(0f, 0f, 0f);
-							object obj9 = bulletArray[bulletArray.length - 1];
-							object property13 = RuntimeServices.GetProperty(obj9, "gameObject");
-							object property14 = RuntimeServices.GetProperty(property13, "transform");
-							RuntimeServices.SetProperty(property14, "eulerAngles", vector8);
+							shot = bulletArray[bulletArray.length - 1];
+							shotObject = RuntimeServices.GetProperty(shot, "gameObject");
+							shotTransform = RuntimeServices.GetProperty(shotObject, "transform");
+							RuntimeServices.SetProperty(shotTransform, "eulerAngles", new Vector3(0f, 0f, 0f));
 							UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 							{
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(property13, "transform", property14),
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj9, "gameObject", property13)
+								new UnityRuntimeServices.MemberValueTypeChange(shotObject, "transform", shotTransform),
+								new UnityRuntimeServices.MemberValueTypeChange(shot, "gameObject", shotObject)
 							});
 							RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(bulletArray[bulletArray.length - 1], "gameObject"), "GetComponent", new object[1]
 							{
@@ -793,9 +776,7 @@ public class CharacterScript : MonoBehaviour
 								typeof(PlayerFire)
 							}), "speed_", 0.3f);
 							audio.volume = 0.46f;
-							AudioSource audioSource4 = audio;
-							AudioClip[] array4 = gunshots;
-							audioSource4.PlayOneShot(array4[RuntimeServices.NormalizeArrayIndex(array4, UnityEngine.Random.Range(0, 3))]);
+							audio.PlayOneShot(gunshots[RuntimeServices.NormalizeArrayIndex(gunshots, UnityEngine.Random.Range(0, 3))]);
 							if (record)
 							{
 								upArray.Push(false);
@@ -981,7 +962,7 @@ public class CharacterScript : MonoBehaviour
 							}
 						}
 					}
-					shotCount = (int)((float)shotCount - Time.deltaTime);
+					shotCount = (int)(shotCount - Time.deltaTime);
 				}
 				else
 				{
@@ -1055,24 +1036,24 @@ public class CharacterScript : MonoBehaviour
 					IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(bulletArray);
 					while (enumerator.MoveNext())
 					{
-						object obj10 = enumerator.Current;
-						if (RuntimeServices.EqualityOperator(obj10, null))
+						object liveBullet = enumerator.Current;
+						if (RuntimeServices.EqualityOperator(liveBullet, null))
 						{
 							continue;
 						}
 						bulletTimeArray.push(UnityEngine.Object.Instantiate(bullet));
-						object obj11 = RuntimeServices.GetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(obj10, "gameObject"), "transform"), "position");
-						object obj12 = UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(bulletTimeArray[bulletTimeArray.length - 1], "gameObject"), "GetComponent", new object[1]
+						object bulletPosition = RuntimeServices.GetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(liveBullet, "gameObject"), "transform"), "position");
+						object copyScript = UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(bulletTimeArray[bulletTimeArray.length - 1], "gameObject"), "GetComponent", new object[1]
 						{
 							typeof(PlayerFire)
 						}, typeof(MonoBehaviour));
-						object obj13 = RuntimeServices.GetProperty(obj12, "transform");
-						RuntimeServices.SetProperty(obj13, "position", obj11);
+						object copyTransform = RuntimeServices.GetProperty(copyScript, "transform");
+						RuntimeServices.SetProperty(copyTransform, "position", bulletPosition);
 						UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1]
 						{
-							(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj12, "transform", obj13)
+							new UnityRuntimeServices.MemberValueTypeChange(copyScript, "transform", copyTransform)
 						});
-						UnityRuntimeServices.Update(enumerator, obj10);
+						UnityRuntimeServices.Update(enumerator, liveBullet);
 						RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(bulletTimeArray[bulletTimeArray.length - 1], "gameObject"), "GetComponent", new object[1]
 						{
 							typeof(PlayerFire)
@@ -1080,70 +1061,67 @@ public class CharacterScript : MonoBehaviour
 						RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(bulletTimeArray[bulletTimeArray.length - 1], "gameObject"), "GetComponent", new object[1]
 						{
 							typeof(PlayerFire)
-						}), "direction_", RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj10, "gameObject"), "GetComponent", new object[1]
+						}), "direction_", RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(liveBullet, "gameObject"), "GetComponent", new object[1]
 						{
 							typeof(PlayerFire)
 						}), "direction_"));
-						UnityRuntimeServices.Update(enumerator, obj10);
+						UnityRuntimeServices.Update(enumerator, liveBullet);
 						RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(bulletTimeArray[bulletTimeArray.length - 1], "gameObject"), "GetComponent", new object[1]
 						{
 							typeof(PlayerFire)
-						}), "speed_", RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj10, "gameObject"), "GetComponent", new object[1]
+						}), "speed_", RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(liveBullet, "gameObject"), "GetComponent", new object[1]
 						{
 							typeof(PlayerFire)
 						}), "speed_"));
-						UnityRuntimeServices.Update(enumerator, obj10);
+						UnityRuntimeServices.Update(enumerator, liveBullet);
 						RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(bulletTimeArray[bulletTimeArray.length - 1], "gameObject"), "GetComponent", new object[1]
 						{
 							typeof(PlayerFire)
-						}), "moveCounter", RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj10, "gameObject"), "GetComponent", new object[1]
+						}), "moveCounter", RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(liveBullet, "gameObject"), "GetComponent", new object[1]
 						{
 							typeof(PlayerFire)
 						}), "moveCounter"));
-						UnityRuntimeServices.Update(enumerator, obj10);
-						RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj10, "gameObject"), "GetComponent", new object[1]
+						UnityRuntimeServices.Update(enumerator, liveBullet);
+						RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(liveBullet, "gameObject"), "GetComponent", new object[1]
 						{
 							typeof(PlayerFire)
 						}), "pause_", true);
-						UnityRuntimeServices.Update(enumerator, obj10);
+						UnityRuntimeServices.Update(enumerator, liveBullet);
 					}
 					// The time sphere marker is shown at the record position. Only x and y are
 					// set; z keeps its value.
 					if (!clone)
 					{
-						bool value = true;
-						object obj14 = cameraObject.gameObject.GetComponent(typeof(StartScript));
-						object property15 = RuntimeServices.GetProperty(obj14, "timeSphere1");
-						object property16 = RuntimeServices.GetProperty(property15, "renderer");
-						RuntimeServices.SetProperty(property16, "enabled", value);
+						object startScript = cameraObject.gameObject.GetComponent(typeof(StartScript));
+						object sphere = RuntimeServices.GetProperty(startScript, "timeSphere1");
+						object sphereRenderer = RuntimeServices.GetProperty(sphere, "renderer");
+						RuntimeServices.SetProperty(sphereRenderer, "enabled", true);
 						UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 						{
-							(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(property15, "renderer", property16),
-							(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj14, "timeSphere1", property15)
+							new UnityRuntimeServices.MemberValueTypeChange(sphere, "renderer", sphereRenderer),
+							new UnityRuntimeServices.MemberValueTypeChange(startScript, "timeSphere1", sphere)
 						});
-						float x = base.transform.position.x;
-						object obj15 = cameraObject.gameObject.GetComponent(typeof(StartScript));
-						object property17 = RuntimeServices.GetProperty(obj15, "timeSphere1");
-						object property18 = RuntimeServices.GetProperty(property17, "transform");
-						object property19 = RuntimeServices.GetProperty(property18, "position");
-						RuntimeServices.SetProperty(property19, "x", x);
+						startScript = cameraObject.gameObject.GetComponent(typeof(StartScript));
+						sphere = RuntimeServices.GetProperty(startScript, "timeSphere1");
+						object sphereTransform = RuntimeServices.GetProperty(sphere, "transform");
+						object spherePosition = RuntimeServices.GetProperty(sphereTransform, "position");
+						RuntimeServices.SetProperty(spherePosition, "x", base.transform.position.x);
 						UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[3]
 						{
-							(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(property18, "position", property19),
-							(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(property17, "transform", property18),
-							(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj15, "timeSphere1", property17)
+							new UnityRuntimeServices.MemberValueTypeChange(sphereTransform, "position", spherePosition),
+							new UnityRuntimeServices.MemberValueTypeChange(sphere, "transform", sphereTransform),
+							new UnityRuntimeServices.MemberValueTypeChange(startScript, "timeSphere1", sphere)
 						});
-						float y = base.transform.position.y;
-						object obj16 = cameraObject.gameObject.GetComponent(typeof(StartScript));
-						object property20 = RuntimeServices.GetProperty(obj16, "timeSphere1");
-						object property21 = RuntimeServices.GetProperty(property20, "transform");
-						object property22 = RuntimeServices.GetProperty(property21, "position");
-						RuntimeServices.SetProperty(property22, "y", y);
+						startScript = cameraObject.gameObject.GetComponent(typeof(StartScript));
+						sphere = RuntimeServices.GetProperty(startScript, "timeSphere1");
+						sphereTransform = RuntimeServices.GetProperty(sphere, "transform");
+						spherePosition = RuntimeServices.GetProperty(sphereTransform, "position");
+						RuntimeServices.SetProperty(spherePosition, "y", base.transform.position.y);
 						UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[3]
 						{
-							(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(property21, "position", property22),
-							(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(property20, "transform", property21),
-							(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj16, "timeSphere1", property20)
+							new UnityRuntimeServices.MemberValueTypeChange(sphereTransform, "position", spherePosition),
+							new UnityRuntimeServices.MemberValueTypeChange(sphere, "transform", sphereTransform),
+							new UnityRuntimeServices.MemberValueTypeChange(startScript, "timeSphere1", sphere)
 						});
 					}
 				}
@@ -1157,25 +1135,25 @@ public class CharacterScript : MonoBehaviour
 					IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(bulletArray);
 					while (enumerator2.MoveNext())
 					{
-						object obj17 = enumerator2.Current;
+						object liveBullet = enumerator2.Current;
 						// Bullets paused at record time resume. Bullets fired during recording are
 						// destroyed, since the clone fires them again.
-						if (!RuntimeServices.EqualityOperator(obj17, null))
+						if (!RuntimeServices.EqualityOperator(liveBullet, null))
 						{
-							if ((bool)RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj17, "gameObject"), "GetComponent", new object[1]
+							if ((bool)RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(liveBullet, "gameObject"), "GetComponent", new object[1]
 							{
 								typeof(PlayerFire)
 							}), "pause_"))
 							{
-								RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj17, "gameObject"), "GetComponent", new object[1]
+								RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(liveBullet, "gameObject"), "GetComponent", new object[1]
 								{
 									typeof(PlayerFire)
 								}), "pause_", false);
-								UnityRuntimeServices.Update(enumerator2, obj17);
+								UnityRuntimeServices.Update(enumerator2, liveBullet);
 								continue;
 							}
-							UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(RuntimeServices.GetProperty(obj17, "gameObject"), typeof(UnityEngine.Object)));
-							UnityRuntimeServices.Update(enumerator2, obj17);
+							UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(RuntimeServices.GetProperty(liveBullet, "gameObject"), typeof(UnityEngine.Object)));
+							UnityRuntimeServices.Update(enumerator2, liveBullet);
 						}
 					}
 					nope = true;
@@ -1184,11 +1162,11 @@ public class CharacterScript : MonoBehaviour
 					IEnumerator enumerator3 = UnityRuntimeServices.GetEnumerator(bulletTimeArray);
 					while (enumerator3.MoveNext())
 					{
-						object obj18 = enumerator3.Current;
-						if (!RuntimeServices.EqualityOperator(obj18, null))
+						object copy = enumerator3.Current;
+						if (!RuntimeServices.EqualityOperator(copy, null))
 						{
-							UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(RuntimeServices.GetProperty(obj18, "gameObject"), typeof(UnityEngine.Object)));
-							UnityRuntimeServices.Update(enumerator3, obj18);
+							UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(RuntimeServices.GetProperty(copy, "gameObject"), typeof(UnityEngine.Object)));
+							UnityRuntimeServices.Update(enumerator3, copy);
 						}
 					}
 					bulletArray = bulletTimeArray;
@@ -1213,95 +1191,92 @@ public class CharacterScript : MonoBehaviour
 				deleteMe = true;
 				if (leftLast)
 				{
-					object obj19 = UnityEngine.Object.Instantiate(timeTransformL);
-					Vector3 vector9 = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z);
-					object obj20 = RuntimeServices.GetProperty(obj19, "gameObject");
-					object property23 = RuntimeServices.GetProperty(obj20, "transform");
-					RuntimeServices.SetProperty(property23, "position", vector9);
+					object effect = UnityEngine.Object.Instantiate(timeTransformL);
+					object effectObject = RuntimeServices.GetProperty(effect, "gameObject");
+					object effectTransform = RuntimeServices.GetProperty(effectObject, "transform");
+					RuntimeServices.SetProperty(effectTransform, "position", new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z));
 					UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 					{
-						(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj20, "transform", property23),
-						(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj19, "gameObject", obj20)
+						new UnityRuntimeServices.MemberValueTypeChange(effectObject, "transform", effectTransform),
+						new UnityRuntimeServices.MemberValueTypeChange(effect, "gameObject", effectObject)
 					});
-					RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj19, "gameObject"), "GetComponent", new object[1]
+					RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(effect, "gameObject"), "GetComponent", new object[1]
 					{
 						typeof(TimeTravelClones)
 					}), "facingLeft", true);
 				}
 				else
 				{
-					object obj21 = UnityEngine.Object.Instantiate(timeTransformR);
-					Vector3 vector10 = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z);
-					object obj22 = RuntimeServices.GetProperty(obj21, "gameObject");
-					object property24 = RuntimeServices.GetProperty(obj22, "transform");
-					RuntimeServices.SetProperty(property24, "position", vector10);
+					object effect = UnityEngine.Object.Instantiate(timeTransformR);
+					object effectObject = RuntimeServices.GetProperty(effect, "gameObject");
+					object effectTransform = RuntimeServices.GetProperty(effectObject, "transform");
+					RuntimeServices.SetProperty(effectTransform, "position", new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z));
 					UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 					{
-						(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj22, "transform", property24),
-						(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj21, "gameObject", obj22)
+						new UnityRuntimeServices.MemberValueTypeChange(effectObject, "transform", effectTransform),
+						new UnityRuntimeServices.MemberValueTypeChange(effect, "gameObject", effectObject)
 					});
-					RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj21, "gameObject"), "GetComponent", new object[1]
+					RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(effect, "gameObject"), "GetComponent", new object[1]
 					{
 						typeof(TimeTravelClones)
 					}), "facingLeft", false);
 				}
-				UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+				UnityEngine.Object.Destroy(gameObject);
 			}
 			// Death comes from this body's flag, a global flag, or falling below y = -15.
 			if (die || (bool)RuntimeServices.GetProperty(cameraObject.gameObject.GetComponent(typeof(StartScript)), "playerdie") || base.transform.position.y < -15f)
 			{
-				bool flag = false;
+				bool cloneTookOver = false;
 				// When the player dies, the first clone in playerArray is promoted to become the
 				// player. The global death flag is cleared so that clone is not killed too.
 				if (!clone)
 				{
-					int num = -1;
+					int index = -1;
 					IEnumerator enumerator4 = UnityRuntimeServices.GetEnumerator(RuntimeServices.GetProperty(cameraObject.gameObject.GetComponent(typeof(StartScript)), "playerArray"));
 					while (enumerator4.MoveNext())
 					{
-						object obj23 = enumerator4.Current;
-						num++;
-						if (!RuntimeServices.EqualityOperator(obj23, null) && (bool)RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj23, "gameObject"), "GetComponent", new object[1]
+						object player = enumerator4.Current;
+						index++;
+						if (!RuntimeServices.EqualityOperator(player, null) && (bool)RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(player, "gameObject"), "GetComponent", new object[1]
 						{
 							typeof(CharacterScript)
 						}), "clone"))
 						{
 							RuntimeServices.SetProperty(cameraObject.gameObject.GetComponent(typeof(StartScript)), "playerdie", false);
-							RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj23, "gameObject"), "GetComponent", new object[1]
+							RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(player, "gameObject"), "GetComponent", new object[1]
 							{
 								typeof(CharacterScript)
 							}), "clone", false);
-							UnityRuntimeServices.Update(enumerator4, obj23);
-							RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj23, "gameObject"), "GetComponent", new object[1]
+							UnityRuntimeServices.Update(enumerator4, player);
+							RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(player, "gameObject"), "GetComponent", new object[1]
 							{
 								typeof(CharacterScript)
 							}), "die", false);
-							UnityRuntimeServices.Update(enumerator4, obj23);
-							RuntimeServices.SetProperty(cameraObject.gameObject.GetComponent(typeof(StartScript)), "player1", obj23);
-							UnityRuntimeServices.Update(enumerator4, obj23);
-							bool value2 = false;
-							object obj24 = cameraObject.gameObject.GetComponent(typeof(StartScript));
-							object property25 = RuntimeServices.GetProperty(obj24, "timeSphere1");
-							object property26 = RuntimeServices.GetProperty(property25, "renderer");
-							RuntimeServices.SetProperty(property26, "enabled", value2);
+							UnityRuntimeServices.Update(enumerator4, player);
+							RuntimeServices.SetProperty(cameraObject.gameObject.GetComponent(typeof(StartScript)), "player1", player);
+							UnityRuntimeServices.Update(enumerator4, player);
+							object startScript = cameraObject.gameObject.GetComponent(typeof(StartScript));
+							object sphere = RuntimeServices.GetProperty(startScript, "timeSphere1");
+							object sphereRenderer = RuntimeServices.GetProperty(sphere, "renderer");
+							RuntimeServices.SetProperty(sphereRenderer, "enabled", false);
 							UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[2]
 							{
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(property25, "renderer", property26),
-								(UnityRuntimeServices.MemberValueTypeChange)new UnityRuntimeServices.MemberValueTypeChange(obj24, "timeSphere1", property25)
+								new UnityRuntimeServices.MemberValueTypeChange(sphere, "renderer", sphereRenderer),
+								new UnityRuntimeServices.MemberValueTypeChange(startScript, "timeSphere1", sphere)
 							});
-							flag = true;
+							cloneTookOver = true;
 							// The promoted clone is removed by its index in the enumeration; the
 							// loop breaks at once, so the enumerator is never used after the
 							// removal.
 							UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(cameraObject.gameObject.GetComponent(typeof(StartScript)), "playerArray"), "RemoveAt", new object[1]
 							{
-								num
+								index
 							}, typeof(MonoBehaviour));
 							break;
 						}
 					}
 					RuntimeServices.SetProperty(cameraObject.gameObject.GetComponent(typeof(StartScript)), "playerdie", false);
-					if (!flag)
+					if (!cloneTookOver)
 					{
 						RuntimeServices.SetProperty(cameraObject.gameObject.GetComponent("NoiseEffect"), "grainIntensityMin", 5);
 						RuntimeServices.SetProperty(cameraObject.gameObject.GetComponent("NoiseEffect"), "grainIntensityMax", 5);
@@ -1309,7 +1284,7 @@ public class CharacterScript : MonoBehaviour
 				}
 				// Without a clone to take over, the respawn point comes from positionNumber 1 to
 				// 9. Values 4 and 5 share a spot, and any other value skips the respawn.
-				if (!flag)
+				if (!cloneTookOver)
 				{
 					float x2 = 8.684145f * -1f;
 					float y2 = 1.828406f;
@@ -1501,14 +1476,14 @@ public class CharacterScript : MonoBehaviour
 				IEnumerator enumerator5 = UnityRuntimeServices.GetEnumerator(bulletArray);
 				while (enumerator5.MoveNext())
 				{
-					object obj25 = enumerator5.Current;
-					if (!RuntimeServices.EqualityOperator(obj25, null))
+					object liveBullet = enumerator5.Current;
+					if (!RuntimeServices.EqualityOperator(liveBullet, null))
 					{
-						UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(RuntimeServices.GetProperty(obj25, "gameObject"), typeof(UnityEngine.Object)));
-						UnityRuntimeServices.Update(enumerator5, obj25);
+						UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(RuntimeServices.GetProperty(liveBullet, "gameObject"), typeof(UnityEngine.Object)));
+						UnityRuntimeServices.Update(enumerator5, liveBullet);
 					}
 				}
-				UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+				UnityEngine.Object.Destroy(gameObject);
 			}
 			currentTransformPos = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z);
 			// Position is sent to StartScript for the player only, and is skipped while both the
@@ -1618,65 +1593,65 @@ public class CharacterScript : MonoBehaviour
 	//TIME CODE
 	public void CreateCharacter()
 	{
-		object obj = UnityEngine.Object.Instantiate(characterPrefab);
-		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "gameObject"), "GetComponent", new object[1]
+		object character = UnityEngine.Object.Instantiate(characterPrefab);
+		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(character, "gameObject"), "GetComponent", new object[1]
 		{
 			typeof(CharacterScript)
 		}), "leftArray"), "clear", new object[0], typeof(MonoBehaviour));
-		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "gameObject"), "GetComponent", new object[1]
+		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(character, "gameObject"), "GetComponent", new object[1]
 		{
 			typeof(CharacterScript)
 		}), "rightArray"), "clear", new object[0], typeof(MonoBehaviour));
-		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "gameObject"), "GetComponent", new object[1]
+		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(character, "gameObject"), "GetComponent", new object[1]
 		{
 			typeof(CharacterScript)
 		}), "jumpArray"), "clear", new object[0], typeof(MonoBehaviour));
-		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "gameObject"), "GetComponent", new object[1]
+		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(character, "gameObject"), "GetComponent", new object[1]
 		{
 			typeof(CharacterScript)
 		}), "shotArray"), "clear", new object[0], typeof(MonoBehaviour));
-		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "gameObject"), "GetComponent", new object[1]
+		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(character, "gameObject"), "GetComponent", new object[1]
 		{
 			typeof(CharacterScript)
 		}), "upArray"), "clear", new object[0], typeof(MonoBehaviour));
-		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "gameObject"), "GetComponent", new object[1]
+		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(character, "gameObject"), "GetComponent", new object[1]
 		{
 			typeof(CharacterScript)
 		}), "upPressArray"), "clear", new object[0], typeof(MonoBehaviour));
-		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "gameObject"), "GetComponent", new object[1]
+		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(character, "gameObject"), "GetComponent", new object[1]
 		{
 			typeof(CharacterScript)
 		}), "actualSpeedArray"), "clear", new object[0], typeof(MonoBehaviour));
-		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "gameObject"), "GetComponent", new object[1]
+		UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(character, "gameObject"), "GetComponent", new object[1]
 		{
 			typeof(CharacterScript)
 		}), "downArray"), "clear", new object[0], typeof(MonoBehaviour));
-		RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "gameObject"), "GetComponent", new object[1]
+		RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(character, "gameObject"), "GetComponent", new object[1]
 		{
 			typeof(CharacterScript)
 		}), "currentActionNum", -1);
-		RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "gameObject"), "GetComponent", new object[1]
+		RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(character, "gameObject"), "GetComponent", new object[1]
 		{
 			typeof(CharacterScript)
 		}), "maximumAction", -1);
-		RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "gameObject"), "GetComponent", new object[1]
+		RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(character, "gameObject"), "GetComponent", new object[1]
 		{
 			typeof(CharacterScript)
 		}), "clone", false);
-		RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "gameObject"), "GetComponent", new object[1]
+		RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(character, "gameObject"), "GetComponent", new object[1]
 		{
 			typeof(CharacterScript)
 		}), "recordPos", recordPos);
-		RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "gameObject"), "GetComponent", new object[1]
+		RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(character, "gameObject"), "GetComponent", new object[1]
 		{
 			typeof(CharacterScript)
 		}), "timeTraveled", true);
 		// isOnGround starts false, so the spawned character falls until ground contact sets it.
-		RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "gameObject"), "GetComponent", new object[1]
+		RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(character, "gameObject"), "GetComponent", new object[1]
 		{
 			typeof(CharacterScript)
 		}), "isOnGround", false);
-		RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "gameObject"), "GetComponent", new object[1]
+		RuntimeServices.SetProperty(RuntimeServices.Invoke(RuntimeServices.GetProperty(character, "gameObject"), "GetComponent", new object[1]
 		{
 			typeof(CharacterScript)
 		}), "cameraObject", cameraObject);
