@@ -92,15 +92,15 @@ public class PlayerFire : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		// Other shots, the player and objects tagged GWall never stop a shot.
-		if (!pause_ && !((GameObject)other.gameObject).CompareTag("Player") && !((GameObject)other.gameObject).CompareTag("PlayerFire") && !((GameObject)other.gameObject).CompareTag("GWall"))
+		if (!pause_ && !other.gameObject.CompareTag("Player") && !other.gameObject.CompareTag("PlayerFire") && !other.gameObject.CompareTag("GWall"))
 		{
-			if (((GameObject)other.gameObject).CompareTag("Turret") || ((GameObject)other.gameObject).CompareTag("Gear") || ((GameObject)other.gameObject).CompareTag("Guard"))
+			if (other.gameObject.CompareTag("Turret") || other.gameObject.CompareTag("Gear") || other.gameObject.CompareTag("Guard"))
 			{
 				if (!soundPlayed)
 				{
 					// Random.Range with two ints excludes the upper bound, so indexes 0 to 4 are
 					// used and metalHit needs at least five clips.
-					audio.clip = metalHit[(int)Random.Range(0, 5)];
+					audio.clip = metalHit[Random.Range(0, 5)];
 					audio.volume = 0.2f;
 					audio.pitch = 1.2f;
 					audio.Play();
@@ -112,12 +112,12 @@ public class PlayerFire : MonoBehaviour
 					visualObject.gameObject.renderer.enabled = false;
 				}
 			}
-			else if (((GameObject)other.gameObject).CompareTag("Ground") || ((GameObject)other.gameObject).CompareTag("Wall") || ((GameObject)other.gameObject).CompareTag("Top"))
+			else if (other.gameObject.CompareTag("Ground") || other.gameObject.CompareTag("Wall") || other.gameObject.CompareTag("Top"))
 			{
 				if (!soundPlayed)
 				{
 					// Indexes 0 to 2 are chosen, so wallHit needs at least three clips.
-					audio.clip = wallHit[(int)Random.Range(0, 3)];
+					audio.clip = wallHit[Random.Range(0, 3)];
 					audio.volume = 0.2f;
 					audio.pitch = 1.4f;
 					audio.Play();
@@ -129,7 +129,7 @@ public class PlayerFire : MonoBehaviour
 			}
 			// Sparks are spawned for every qualifying hit, including tags that play no sound.
 			Transform sparksObject = null;
-            if (((GameObject)other.gameObject).CompareTag("Guard"))
+            if (other.gameObject.CompareTag("Guard"))
             {
             	sparksObject = (Transform)Instantiate(lesserSparks, transform.position, Quaternion.identity);
                	// Sparks are rotated to face back against the shot's travel direction, e.g. a shot
@@ -214,7 +214,7 @@ public class PlayerFire : MonoBehaviour
 	public virtual void OnTriggerExit(Collider other)
 	{
 		// Leaving any obstacle other than these tags also removes the shot.
-		if (!pause_ && !((GameObject)other.gameObject).CompareTag("Player") && !((GameObject)other.gameObject).CompareTag("PlayerFire") && !((GameObject)other.gameObject).CompareTag("GWall"))
+		if (!pause_ && !other.gameObject.CompareTag("Player") && !other.gameObject.CompareTag("PlayerFire") && !other.gameObject.CompareTag("GWall"))
 		{
 			Destroy(gameObject);
 		}

@@ -326,7 +326,6 @@ public class StartScript : MonoBehaviour
           }
         }
 
-        float temp;
         Color tempColor;
 
         // Title fades run in FixedUpdate so they step at the fixed rate: 0.01 alpha per step takes
@@ -336,9 +335,8 @@ public class StartScript : MonoBehaviour
         {
             if(transitionTransform.gameObject.renderer.material.color.a>0)
             {
-                temp = transitionTransform.gameObject.renderer.material.color.a - 0.01f;
                 tempColor = transitionTransform.gameObject.renderer.material.color;
-                tempColor.a = temp;
+                tempColor.a = transitionTransform.gameObject.renderer.material.color.a - 0.01f;
                 transitionTransform.gameObject.renderer.material.color = tempColor;
             }
         }
@@ -348,9 +346,8 @@ public class StartScript : MonoBehaviour
             // when the new title image is swapped in at alpha 0.
             if(Time.time > timeCounter + 1)
             {
-                temp = transitionTransform.gameObject.renderer.material.color.a + 0.01f;
                 tempColor = transitionTransform.gameObject.renderer.material.color;
-                tempColor.a = temp;
+                tempColor.a = transitionTransform.gameObject.renderer.material.color.a + 0.01f;
                 transitionTransform.gameObject.renderer.material.color = tempColor;
             }
         }
@@ -358,9 +355,8 @@ public class StartScript : MonoBehaviour
         {
             if(transitionTransform.gameObject.renderer.material.color.a>0)
             {
-                temp = transitionTransform.gameObject.renderer.material.color.a - 0.02f;
                 tempColor = transitionTransform.gameObject.renderer.material.color;
-                tempColor.a = temp;
+                tempColor.a = transitionTransform.gameObject.renderer.material.color.a - 0.02f;
                 transitionTransform.gameObject.renderer.material.color = tempColor;
             }
         }
@@ -368,9 +364,8 @@ public class StartScript : MonoBehaviour
         {
             if(Time.time > timeCounter + 1)
             {
-                temp = transitionTransform.gameObject.renderer.material.color.a + 0.01f;
                 tempColor = transitionTransform.gameObject.renderer.material.color;
-                tempColor.a = temp;
+                tempColor.a = transitionTransform.gameObject.renderer.material.color.a + 0.01f;
                 transitionTransform.gameObject.renderer.material.color = tempColor;
             }
         }
@@ -380,9 +375,8 @@ public class StartScript : MonoBehaviour
             // goes negative; the other branches compare with > 0.
             if(transitionTransform.gameObject.renderer.material.color.a >= 0)
             {
-                temp = transitionTransform.gameObject.renderer.material.color.a - 0.02f;
                 tempColor = transitionTransform.gameObject.renderer.material.color;
-                tempColor.a = temp;
+                tempColor.a = transitionTransform.gameObject.renderer.material.color.a - 0.02f;
                 transitionTransform.gameObject.renderer.material.color = tempColor;
             }
         }
